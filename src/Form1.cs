@@ -1,0 +1,220 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using System.IO;
+
+namespace Breath_of_Fire_4_Editor
+{
+    public partial class Form1 : Form
+    {
+        /// <summary>
+        /// Each name pattern is the name's text padded with zero bytes to eight bytes. The Scias
+        /// pattern carries one extra byte after its padding, so it is nine bytes long.
+        /// </summary>
+        byte[] charPattern1 = new byte[] { 0x52, 0x79, 0x75, 0x00, 0x00, 0x00, 0x00, 0x00 };//Ryu
+        byte[] charPattern2 = new byte[] { 0x4E, 0x69, 0x6E, 0x61, 0x00, 0x00, 0x00, 0x00 };//Nina
+        byte[] charPattern3 = new byte[] { 0x43, 0x72, 0x61, 0x79, 0x00, 0x00, 0x00, 0x00 };//Cray
+        byte[] charPattern4 = new byte[] { 0x53, 0x63, 0x69, 0x61, 0x73, 0x00, 0x00, 0x00, 0x03 };//Scias
+        byte[] charPattern5 = new byte[] { 0x55, 0x72, 0x73, 0x75, 0x6C, 0x61, 0x00, 0x00 };//Ursula
+        byte[] charPattern6 = new byte[] { 0x45, 0x72, 0x73, 0x68, 0x69, 0x6E, 0x00, 0x00 };//Ershin
+        byte[] charPattern7 = new byte[] { 0x46, 0x6F, 0x75, 0x2D, 0x4C, 0x75, 0x00, 0x00 };//Fou-Lu
+
+        byte[] itemsPattern = new byte[] { 0xD8, 0x0E, 0x19, 0x80 };//Item Properties
+        byte[] masterPattern = new byte[] { 0x38, 0x30, 0x28, 0x30, 0x00 };//Nanai
+        byte[] masterSkillPattern = new byte[] { 0x70, 0x00, 0x80, 0xA0, 0x50 };//Nanai skills
+        byte[] dragonPattern = new byte[] { 0xFC, 0xF5, 0x1C, 0x80, 0xF4 };//Claude
+        byte[] dragonEvolvePattern = new byte[] { 0x02, 0xB0, 0x04, 0x00, 0x00 };//Claude Evolve Order
+        byte[] dragonMutantPattern = new byte[] { 0x18, 0x0E, 0x63, 0x8E, 0x00 };//Claude mutant
+        byte[] shopPattern = new byte[] { 0x10, 0x00, 0xA4, 0x00, 0x80 };//Korr shop items
+        byte[] spellsLearnedPattern = new byte[] { 0x14, 0x12, 0x23, 0x05 };//Spells learned for everyone
+        byte[] fishAvailablePattern = new byte[] { 0x03, 0x03, 0x05, 0x28, 0x37 };//Fish Available
+        byte[] fishingRankPattern = new byte[] { 0x90, 0x40, 0xA0, 0xE0 };//Fishing rank
+        byte[] manilloTradePattern = new byte[] { 0x9C, 0xE3, 0x1A, 0x80 };//Manillo shop items
+        byte[] magicPattern = new byte[] { 0x19, 0x42, 0x35, 0x42 };//Magic shop
+        byte[] dragonStatPattern = new byte[] { 0x1F, 0xD5, 0xEA, 0xF5 };//Dragon Stats
+
+        public Form1()
+        {
+            InitializeComponent();
+        }
+
+       
+
+        private void Open_Click(object sender, EventArgs e)
+        {
+            // Cancelling the dialog returns before anything is reset, so the previous file and all
+            // fields stay as they were.
+            if (ofd.ShowDialog() != DialogResult.OK)
+                return;
+            // Both region boxes are cleared first so that a region ticked for the previous file
+            // does not survive when the new file matches the other region or neither.
+            regionUSAchkBox.Checked = false;
+            regionEuChkBox.Checked = false;
+           
+                // The image is opened for reading only, and the reader is disposed when the block
+                // ends. A file shorter than 0xCAF6 bytes makes ReadUInt32 throw
+                // EndOfStreamException, which this method does not catch.
+                using (BinaryReader fs = new BinaryReader(File.OpenRead(ofd.FileName)))
+                {
+                    fs.BaseStream.Position = 0xCAF2;
+                uint region_USA = ReverseBytes32(fs.ReadUInt32());
+                // Both reads take the same four bytes at 0xCAF2, so both values are equal. The USA
+                // and European checks test one signature against two different strings, and at
+                // most one of them can match.
+                fs.BaseStream.Position = 0xCAF2;
+                uint region_Euro = ReverseBytes32(fs.ReadUInt32());
+
+                if (region_USA == 0x332E3234 || region_Euro == 0x352E3532)//"3.24" or "5.52"
+                {
+                        if (region_USA == 0x332E3234)
+                        {
+                            regionUSAchkBox.Checked = true;
+                            // The Fou-Lu option is enabled only in the USA branch.
+                            char7FouLuRadioBtn.Enabled = true;
+                            MessageBox.Show("Looks like you have the USA version of Breath of Fire 4.\n\nWill now open your ROM.", "Important!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+
+                    }
+                        if (region_Euro == 0x352E3532)
+                        {
+                            regionEuChkBox.Checked = true;
+                            MessageBox.Show("Looks like you have the European version of Breath of Fire 4.  Will now open your ROM.\n\nImportant:\nThere are a few items in the editor that are not compatible with the European ROM as of now.", "Important!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        }   
+
+                        // The path is shown only once a region has matched. The reject branch
+                        // clears it instead.
+                        textBox1.Text = ofd.FileName;
+                }
+                else
+                {
+                    // This branch returns before any section is reset. An unknown image leaves the
+                    // character group disabled and every other field as it was.
+                    MessageBox.Show("Could not tell which ROM you have.\n\nPlease try a different version/ROM for Breath of Fire 4 (PlayStation 1).\n\nEditor works on USA (SLUS-01324) and European (SLES-03552) versions, and some hacks made from those versions.\n\nIMPORTANT\nIf you have an .ISO type file and the editor won't open it, you'll need to find a '.BIN' type ROM instead.  Every ROM site I visited has .BIN type files for this game, so they should be pretty easy to find.  The exact name of the USA ROM I'm using is: Breath of Fire IV (USA) (Track 1).bin","Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    textBox1.Clear();
+                    groupBox6.Enabled = false;
+                    return;
+                }
+                //Char. Params
+                isoAddress3TxtBox.Text = "";
+                isoAddress4TxtBox.Text = "";
+                char1RyuRadioBtn.Checked = false;
+                char2NinaRadioBtn.Checked = false;
+                char3CrayRadioBtn.Checked = false;
+                char4SciasRadioBtn.Checked = false;
+                char5UrsulaRadioBtn.Checked = false;
+                char6ErshinRadioBtn.Checked = false;
+                char7FouLuRadioBtn.Checked = false;
+                // This re-enables the character group that the reject branch disables.
+                groupBox6.Enabled = true;
+
+                //Search enemies
+                nameEnemyTxtBox.Text = "";
+                // Setting Value to 0 throws ArgumentOutOfRangeException unless each control's
+                // Minimum is 0 or less.
+                enemySearch1NUD.Value = 0;
+                enemySearch2NUD.Value = 0;
+                enemySearch3NUD.Value = 0;
+                enemySearch4NUD.Value = 0;
+                enemySearch5NUD.Value = 0;
+                enemySearch6NUD.Value = 0;
+                enemySearch7NUD.Value = 0;
+                enemySearch8NUD.Value = 0;
+                enemySearch9NUD.Value = 0;
+                enemySearch10NUD.Value = 0;
+                enemySearch11NUD.Value = 0;
+                enemySearch12NUD.Value = 0;
+                enemyMatchesNUD.Value = 0;
+
+                //Weapons
+                isoAddressTxtBox.Text = "";
+                nameWeaponTxtBox.Text ="";
+                weaponSearch1NUD.Value = 0;
+                weaponSearch2NUD.Value = 0;
+                weaponSearch3MultiplierNUD.Value = 0;
+
+                //Nanai/Masters
+                isoAddressMasterTxtBox.Text = "";
+                isoAddressMasterSkillTxtBox.Text = "";
+                masterSearch1NUD.Value = 0;
+                masterSearch2NUD.Value = 0;
+                masterSearch3MultiplierNUD.Value = 0;
+               nameMasterTxtBox.Text = "";
+
+                //Dragons
+                isoAddrDragonAbilityTxtBox.Text = "";
+                isoAddrDragonGPTxtBox.Text = "";
+                isoAddrDragonMutantTxtBox.Text = "";
+                dragonSearch1NUD.Value=0;
+                dragonSearch2NUD.Value =0;
+                dragonSearch3MultiplierNUD.Value=0;
+                nameDragonTxtBox.Text = "";
+
+                //Shop items
+                isoAddrShopTxtBox.Text = "";
+                shopSearch1NUD.Value=0;
+                shopSearch2NUD.Value=0;
+                shopSearch3MultiplierNUD.Value=0;
+                nameShopTxtBox.Text="";
+
+                //Spells
+                spellNinaRadioBtn.Checked = false;
+                spellCrayRadioBtn.Checked = false;
+                spellSciasRadioBtn.Checked = false;
+                spellUrsulaRadioBtn.Checked = false;
+                spellErshinRadioBtn.Checked = false;
+                // The spell group and every learned-spell control are enabled again for each
+                // recognised file, whatever state the previous file left them in.
+                groupBox19.Enabled = true;
+                isoAddrSpellsTxtBox.Text = "";
+                spellLearned1NUD.Enabled = true;
+                spellLearned2NUD.Enabled = true;
+                spellLearned3NUD.Enabled = true;
+                spellLearned4NUD.Enabled = true;
+                spellLearned5NUD.Enabled = true;
+                spellLearned6NUD.Enabled = true;
+                spellLearned7NUD.Enabled = true;
+                spellLearned8NUD.Enabled = true;
+                spellLearned9NUD.Enabled = true;
+                spellLearned10NUD.Enabled = true;
+                spellLearned11NUD.Enabled = true;
+                spellLearned12NUD.Enabled = true;
+                spellLearned13NUD.Enabled = true;
+                spellLearned14NUD.Enabled = true;
+                spellLearned15NUD.Enabled = true;
+
+                //Fishing
+                nameFishTxtBox.Text = "";
+                isoAddrFishingTxtBox.Text = "";
+                fishSearch1NUD.Value =0;
+                fishSearch2NUD.Value=0;
+                fishSearch3MultiplierNUD.Value=0;
+                totalFishNUD.Value=0;
+
+                //Manillo Trade
+                nameManilloShopTxtBox.Text="";
+                isoAddrManilloTxtBox.Text = "";
+                manilloSearch1NUD.Value=0;
+
+                //Magic shop
+                nameMagicTxtBox.Text="";
+                isoAddrMagicTxtBox.Text = "";
+                magicSearch1NUD.Value=0;
+                magicSearch2NUD.Value=0;
+                magicSearch3NUD.Value=0;
+                magicSearch4MultiplierNUD.Value=0;
+
+                //Dragon Stats
+                isoAddrDragonStatTxtBox.Text = "";
+                // The dragon stat group is enabled again here for each recognised file, whatever
+                // state the previous file left it in.
+                dragonStatGrpBox.Enabled = true;
+            }
+
+            
+        }
+
+       
+
+
+
+    }
+}
