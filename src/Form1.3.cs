@@ -150,84 +150,7 @@ namespace Breath_of_Fire_4_Editor
                     }
                     else
                     {
-                        // All offsets count from the first byte of the matched name, and
-                        // BinaryReader reads them little-endian. Money is at +16 and experience at
-                        // +18. Hit points are at +40 (32-bit) and AP at +44. Power, defense,
-                        // agility and intelligence are at +48, +50, +52 and +54. Drop 1 ID, type
-                        // and rate are at +56, +57 and +58, drop 2 at +60, +61 and +62, and
-                        // resistances start at +192. With a match at 0x1000, hit points come from
-                        // 0x1028.
-                        br.BaseStream.Position = found + 40;
-                        enemyStat1HPNUD.Value = br.ReadUInt32();
-
-                        br.BaseStream.Position = found + 44;
-                        enemyStat2APNUD.Value = br.ReadUInt16();
-
-                        br.BaseStream.Position = found + 48;
-                        enemyStat3PwrNUD.Value = br.ReadUInt16();
-
-                        br.BaseStream.Position = found + 50;
-                        enemyStat4DefNUD.Value = br.ReadUInt16();
-
-                        br.BaseStream.Position = found + 52;
-                        enemyStat5AglNUD.Value = br.ReadUInt16();
-
-                        br.BaseStream.Position = found + 54;
-                        enemyStat6IntNUD.Value = br.ReadUInt16();
-
-                        // The type byte (+57) is read before the ID (+56) so the combo box can be
-                        // set from it. Each read sets Position first, so this order has no effect
-                        // on the values. A type above 3 leaves the combo box text as it was for
-                        // the previous enemy.
-                        br.BaseStream.Position = found + 57;
-                        enemyStat7Drop1typeNUD.Value = br.ReadByte();
-
-                        if (enemyStat7Drop1typeNUD.Value == 0) { enemyStat7Drop1typeComboBox.Text = "Item"; }
-                        if (enemyStat7Drop1typeNUD.Value == 1) { enemyStat7Drop1typeComboBox.Text = "Wpn"; }
-                        if (enemyStat7Drop1typeNUD.Value == 2) { enemyStat7Drop1typeComboBox.Text = "Armr"; }
-                        if (enemyStat7Drop1typeNUD.Value == 3) { enemyStat7Drop1typeComboBox.Text = "Acc"; }
-
-                        br.BaseStream.Position = found + 56;
-                        enemyStat7Drop1NUD.Value = br.ReadByte();
-
-                        br.BaseStream.Position = found + 58;
-                        enemyStat8DropRate1NUD.Value = br.ReadByte();
-
-                        br.BaseStream.Position = found + 61;
-                        enemyStat9Drop2typeNUD.Value = br.ReadByte();
-
-                        if (enemyStat9Drop2typeNUD.Value == 0) { enemyStat9Drop2typeComboBox.Text = "Item"; }
-                        if (enemyStat9Drop2typeNUD.Value == 1) { enemyStat9Drop2typeComboBox.Text = "Wpn"; }
-                        if (enemyStat9Drop2typeNUD.Value == 2) { enemyStat9Drop2typeComboBox.Text = "Armr"; }
-                        if (enemyStat9Drop2typeNUD.Value == 3) { enemyStat9Drop2typeComboBox.Text = "Acc"; }
-
-                        br.BaseStream.Position = found + 60;
-                        enemyStat9Drop2NUD.Value = br.ReadByte();
-
-                        br.BaseStream.Position = found + 62;
-                        enemyStat10DropRate2NUD.Value = br.ReadByte();
-
-                        br.BaseStream.Position = found + 16;
-                        enemyStat11ZennyNUD.Value = br.ReadUInt16();
-
-                        br.BaseStream.Position = found + 18;
-                        enemyStat12ExpNUD.Value = br.ReadUInt16();
-
-                        // The twelve resistance bytes, +192 to +203, are read back to back without
-                        // repositioning, so these reads must stay in this order.
-                        br.BaseStream.Position = found + 192;
-                        enemyStat13PhysResNUD.Value = br.ReadByte();
-                        enemyStat14RangeResNUD.Value = br.ReadByte();
-                        enemyStat15MagicResNUD.Value = br.ReadByte();
-                        enemyStat16BreathResNUD.Value = br.ReadByte();
-                        enemyStat17FireResNUD.Value = br.ReadByte();
-                        enemyStat18WindResNUD.Value = br.ReadByte();
-                        enemyStat19WaterResNUD.Value = br.ReadByte();
-                        enemyStat20EarthResNUD.Value = br.ReadByte();
-                        enemyStat21HolyResNUD.Value = br.ReadByte();
-                        enemyStat22MindResNUD.Value = br.ReadByte();
-                        enemyStat23StatusResNUD.Value = br.ReadByte();
-                        enemyStat24DeathResNUD.Value = br.ReadByte();
+                        ReadEnemyStats(br, found);
 
                         // Label certain bosses.
                         if (nameEnemyTxtBox.Text == "Kahn.....07") { enemyLabel.Text = "(1)"; }
@@ -249,6 +172,228 @@ namespace Breath_of_Fire_4_Editor
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Reads the stat fields of the enemy record that starts at found.
+        /// </summary>
+        private void ReadEnemyStats(BinaryReader br, int found)
+        {
+            // All offsets count from the first byte of the matched name, and
+            // BinaryReader reads them little-endian. Money is at +16 and experience at
+            // +18. Hit points are at +40 (32-bit) and AP at +44. Power, defense,
+            // agility and intelligence are at +48, +50, +52 and +54. Drop 1 ID, type
+            // and rate are at +56, +57 and +58, drop 2 at +60, +61 and +62, and
+            // resistances start at +192. With a match at 0x1000, hit points come from
+            // 0x1028.
+            br.BaseStream.Position = found + 40;
+            enemyStat1HPNUD.Value = br.ReadUInt32();
+
+            br.BaseStream.Position = found + 44;
+            enemyStat2APNUD.Value = br.ReadUInt16();
+
+            br.BaseStream.Position = found + 48;
+            enemyStat3PwrNUD.Value = br.ReadUInt16();
+
+            br.BaseStream.Position = found + 50;
+            enemyStat4DefNUD.Value = br.ReadUInt16();
+
+            br.BaseStream.Position = found + 52;
+            enemyStat5AglNUD.Value = br.ReadUInt16();
+
+            br.BaseStream.Position = found + 54;
+            enemyStat6IntNUD.Value = br.ReadUInt16();
+
+            // The type byte (+57) is read before the ID (+56) so the combo box can be
+            // set from it. Each read sets Position first, so this order has no effect
+            // on the values. A type above 3 leaves the combo box text as it was for
+            // the previous enemy.
+            br.BaseStream.Position = found + 57;
+            enemyStat7Drop1typeNUD.Value = br.ReadByte();
+
+            if (enemyStat7Drop1typeNUD.Value == 0) { enemyStat7Drop1typeComboBox.Text = "Item"; }
+            if (enemyStat7Drop1typeNUD.Value == 1) { enemyStat7Drop1typeComboBox.Text = "Wpn"; }
+            if (enemyStat7Drop1typeNUD.Value == 2) { enemyStat7Drop1typeComboBox.Text = "Armr"; }
+            if (enemyStat7Drop1typeNUD.Value == 3) { enemyStat7Drop1typeComboBox.Text = "Acc"; }
+
+            br.BaseStream.Position = found + 56;
+            enemyStat7Drop1NUD.Value = br.ReadByte();
+
+            br.BaseStream.Position = found + 58;
+            enemyStat8DropRate1NUD.Value = br.ReadByte();
+
+            br.BaseStream.Position = found + 61;
+            enemyStat9Drop2typeNUD.Value = br.ReadByte();
+
+            if (enemyStat9Drop2typeNUD.Value == 0) { enemyStat9Drop2typeComboBox.Text = "Item"; }
+            if (enemyStat9Drop2typeNUD.Value == 1) { enemyStat9Drop2typeComboBox.Text = "Wpn"; }
+            if (enemyStat9Drop2typeNUD.Value == 2) { enemyStat9Drop2typeComboBox.Text = "Armr"; }
+            if (enemyStat9Drop2typeNUD.Value == 3) { enemyStat9Drop2typeComboBox.Text = "Acc"; }
+
+            br.BaseStream.Position = found + 60;
+            enemyStat9Drop2NUD.Value = br.ReadByte();
+
+            br.BaseStream.Position = found + 62;
+            enemyStat10DropRate2NUD.Value = br.ReadByte();
+
+            br.BaseStream.Position = found + 16;
+            enemyStat11ZennyNUD.Value = br.ReadUInt16();
+
+            br.BaseStream.Position = found + 18;
+            enemyStat12ExpNUD.Value = br.ReadUInt16();
+
+            // The twelve resistance bytes, +192 to +203, are read back to back without
+            // repositioning, so these reads must stay in this order.
+            br.BaseStream.Position = found + 192;
+            enemyStat13PhysResNUD.Value = br.ReadByte();
+            enemyStat14RangeResNUD.Value = br.ReadByte();
+            enemyStat15MagicResNUD.Value = br.ReadByte();
+            enemyStat16BreathResNUD.Value = br.ReadByte();
+            enemyStat17FireResNUD.Value = br.ReadByte();
+            enemyStat18WindResNUD.Value = br.ReadByte();
+            enemyStat19WaterResNUD.Value = br.ReadByte();
+            enemyStat20EarthResNUD.Value = br.ReadByte();
+            enemyStat21HolyResNUD.Value = br.ReadByte();
+            enemyStat22MindResNUD.Value = br.ReadByte();
+            enemyStat23StatusResNUD.Value = br.ReadByte();
+            enemyStat24DeathResNUD.Value = br.ReadByte();
+        }
+
+        private void enemyRTB_Click(object sender, EventArgs e)
+        {
+            // If ROM not open, it will exit out.
+            if (string.IsNullOrEmpty(textBox1.Text))
+            {
+                MessageBox.Show("Open your Breath of Fire 4 ROM first", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            // Re-set everything.
+            enemyMatchesNUD.Value = 0;
+            enemyLabel.Text = "Enemy name";
+
+            // The line needs twelve characters: eight searched name bytes, one unused, then three
+            // digits from 000 to 255, as in "Enemy....001".
+            int start = enemyRTB.GetFirstCharIndexOfCurrentLine();
+            int length = enemyRTB.Lines[enemyRTB.GetLineFromCharIndex(start)].Length;
+            enemyRTB.Select(start, length);
+            nameEnemyTxtBox.Text = enemyRTB.SelectedText;
+            isoAddress4TxtBox.Text = "";
+
+            try
+            {
+                List<UInt64> asciiEntry = Encoding.ASCII.GetBytes(nameEnemyTxtBox.Text.ToCharArray()).Select(v => Convert.ToUInt64(v)).ToList();
+                enemySearch1NUD.Value = asciiEntry[0];
+                enemySearch2NUD.Value = asciiEntry[1];
+                enemySearch3NUD.Value = asciiEntry[2];
+                enemySearch4NUD.Value = asciiEntry[3];
+                enemySearch5NUD.Value = asciiEntry[4];
+                enemySearch6NUD.Value = asciiEntry[5];
+                enemySearch7NUD.Value = asciiEntry[6];
+                enemySearch8NUD.Value = asciiEntry[7];
+                enemySearch9NUD.Value = asciiEntry[8];
+                enemySearch10NUD.Value = asciiEntry[9];
+                enemySearch11NUD.Value = asciiEntry[10];
+                enemySearch12NUD.Value = asciiEntry[11];
+            }
+            catch
+            {
+                MessageBox.Show("Something went wrong.  You can try a different name.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ClearEnemySearch();
+                return;
+            }
+
+            // A "." in the name's padding searches as zero, as in the boss search.
+            if (enemySearch3NUD.Value == 46) { enemySearch3NUD.Value = 0; }
+            if (enemySearch4NUD.Value == 46) { enemySearch4NUD.Value = 0; }
+            if (enemySearch5NUD.Value == 46) { enemySearch5NUD.Value = 0; }
+            if (enemySearch6NUD.Value == 46) { enemySearch6NUD.Value = 0; }
+            if (enemySearch7NUD.Value == 46) { enemySearch7NUD.Value = 0; }
+            if (enemySearch8NUD.Value == 46) { enemySearch8NUD.Value = 0; }
+
+            // The three digits become hundreds, tens and ones, which add up to the ninth search
+            // byte, the same nine bytes that Patch1_Click searches for with search #1.
+            enemySearch10NUD.Value = (enemySearch10NUD.Value - 48) * 100;
+            enemySearch11NUD.Value = (enemySearch11NUD.Value - 48) * 10;
+            enemySearch12NUD.Value = enemySearch12NUD.Value - 48;
+            Byte[] enemySearch = { (byte)enemySearch1NUD.Value, (byte)enemySearch2NUD.Value, (byte)enemySearch3NUD.Value, (byte)enemySearch4NUD.Value, (byte)enemySearch5NUD.Value, (byte)enemySearch6NUD.Value, (byte)enemySearch7NUD.Value, (byte)enemySearch8NUD.Value, (byte)((byte)enemySearch10NUD.Value + enemySearch11NUD.Value + enemySearch12NUD.Value) };
+
+            using (BinaryReader br = new BinaryReader(System.IO.File.OpenRead(ofd.FileName)))
+            {
+                Cursor.Current = Cursors.WaitCursor;
+                int found = PatternAt(System.IO.File.ReadAllBytes(ofd.FileName), enemySearch, 0);
+                Cursor.Current = Cursors.Default;
+
+                if (found < 0)
+                {
+                    MessageBox.Show("Didn't find a match.  You can try a different enemy/boss name if you want.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    ClearEnemySearch();
+                    return;
+                }
+
+                ReadEnemyStats(br, found);
+                isoAddress4TxtBox.Text = found.ToString("X8");
+                MessageBox.Show("Found a match, so you can now edit your enemy/boss stats.\n\nIMPORTANT:\n" +
+                                "Don't forget to click the 'Patch' button for each enemy/boss that you edit."
+                                , "Important!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+
+        private void enemy1RadioBtn_Click(object sender, EventArgs e)
+        {
+            // Show the list of the checked search and hide the other two.
+            enemyRTB.Visible = true;
+            enemy2RTB.Visible = false;
+            enemy3RTB.Visible = false;
+            enemyLabel.Text = "Enemy name";
+            // The three searches share the name, the address and the search fields. Switching
+            // clears them, so Patch never runs one search with another list's bytes.
+            ClearEnemySearch();
+        }
+
+        private void enemy2RadioBtn_Click(object sender, EventArgs e)
+        {
+            // Show the list of the checked search and hide the other two.
+            enemyRTB.Visible = false;
+            enemy2RTB.Visible = true;
+            enemy3RTB.Visible = false;
+            enemyLabel.Text = "Boss name";
+            // The three searches share the name, the address and the search fields. Switching
+            // clears them, so Patch never runs one search with another list's bytes.
+            ClearEnemySearch();
+        }
+
+        private void enemy3RadioBtn_Click(object sender, EventArgs e)
+        {
+            // Show the list of the checked search and hide the other two.
+            enemyRTB.Visible = false;
+            enemy2RTB.Visible = false;
+            enemy3RTB.Visible = true;
+            enemyLabel.Text = "Bad ending boss";
+            // The three searches share the name, the address and the search fields. Switching
+            // clears them, so Patch never runs one search with another list's bytes.
+            ClearEnemySearch();
+        }
+
+        /// <summary>
+        /// Clears the name, the address and the search fields that the three enemy searches share.
+        /// </summary>
+        private void ClearEnemySearch()
+        {
+            nameEnemyTxtBox.Text = "";
+            isoAddress4TxtBox.Text = "";
+            enemySearch1NUD.Value = 0;
+            enemySearch2NUD.Value = 0;
+            enemySearch3NUD.Value = 0;
+            enemySearch4NUD.Value = 0;
+            enemySearch5NUD.Value = 0;
+            enemySearch6NUD.Value = 0;
+            enemySearch7NUD.Value = 0;
+            enemySearch8NUD.Value = 0;
+            enemySearch9NUD.Value = 0;
+            enemySearch10NUD.Value = 0;
+            enemySearch11NUD.Value = 0;
+            enemySearch12NUD.Value = 0;
         }
 
         private void enemy3RTB_Click(object sender, EventArgs e)

@@ -1,3 +1,8 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
 namespace Breath_of_Fire_4_Editor {
 	public partial class Form1 : System.Windows.Forms.Form {
 		private string file;
@@ -846,5 +851,696 @@ namespace Breath_of_Fire_4_Editor {
 		private System.Windows.Forms.NumericUpDown dragonBoost6NUD;
 		private System.Windows.Forms.Label label307;
 		private System.Windows.Forms.NumericUpDown dragonBoost5NUD;
+		/// <summary>
+		/// Required method for Designer support. Each control is created, captioned, placed and
+		/// wired by one call to the helpers below it.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			components = new System.ComponentModel.Container();
+			ofd = new OpenFileDialog();
+			sfd = new SaveFileDialog();
+			SuspendLayout();
+			Open = AddButton(this, "Open", 10, 10, 75, Open_Click);
+			textBox1 = AddText(this, null, 90, 12, 420, 0);
+			Patch1 = AddButton(this, "Patch", 10, 38, 75, Patch1_Click);
+			patchedROMTxtBox = AddText(this, null, 90, 40, 420, 0);
+			textBox1.ReadOnly = patchedROMTxtBox.ReadOnly = true;
+			copyChkBox = AddCheck(this, "Create new ROM when patching", 525, 12, 200);
+			copyChkBox.Checked = true;
+			regionUSAchkBox = AddCheck(this, "USA", 525, 40, 70);
+			regionEuChkBox = AddCheck(this, "Europe", 600, 40, 80);
+			regionUSAchkBox.AutoCheck = regionEuChkBox.AutoCheck = false;
+			tabControl1 = AddControl(this, new TabControl { Height = 645 }, null, 5, 70, 990, 0);
+
+			// Characters
+			tabPage1 = AddPage("Characters");
+			groupBox6 = AddGroup(tabPage1, "Character", 5, 5, 200, 270);
+			char1RyuRadioBtn = AddRadio(groupBox6, "Ryu", 10, 20, null);
+			char2NinaRadioBtn = AddRadio(groupBox6, "Nina", 10, 45, null);
+			char3CrayRadioBtn = AddRadio(groupBox6, "Cray", 10, 70, null);
+			char4SciasRadioBtn = AddRadio(groupBox6, "Scias", 10, 95, null);
+			char5UrsulaRadioBtn = AddRadio(groupBox6, "Ursula", 10, 120, null);
+			char6ErshinRadioBtn = AddRadio(groupBox6, "Ershin", 10, 145, null);
+			char7FouLuRadioBtn = AddRadio(groupBox6, "Fou-Lu", 10, 170, null);
+			searchCharBtn = AddButton(groupBox6, "Search", 10, 200, 100, searchCharBtn_Click);
+			isoAddress3TxtBox = AddText(groupBox6, "ROM address", 10, 235, 90, 85);
+			groupBox6.Enabled = char7FouLuRadioBtn.Enabled = false;
+			groupBox7 = AddGroup(tabPage1, "Stats", 210, 5, 190, 240);
+			charStat1ExpNUD = AddNumber(groupBox7, "Exp", 10, 20, 4294967295, width: 95);
+			charStat2CPNUD = AddNumber(groupBox7, "CP", 10, 46);
+			charStat3HPNUD = AddNumber(groupBox7, "HP", 10, 72, 65535);
+			charStat4APNUD = AddNumber(groupBox7, "AP", 10, 98, 65535);
+			charStat5PwrNUD = AddNumber(groupBox7, "Pwr", 10, 124, 65535);
+			charStat6DefNUD = AddNumber(groupBox7, "Def", 10, 150, 65535);
+			charStat7AglNUD = AddNumber(groupBox7, "Agl", 10, 176, 65535);
+			charStat8IntNUD = AddNumber(groupBox7, "Int", 10, 202, 65535);
+			groupBox2 = AddGroup(tabPage1, "Equipment", 210, 250, 190, 130);
+			charStat27WeaponNUD = AddNumber(groupBox2, "Weapon", 10, 20);
+			charStat28ArmorNUD = AddNumber(groupBox2, "Armor", 10, 46);
+			charStat29AccNUD = AddNumber(groupBox2, "Accessory", 10, 72);
+			charStat30MasterNUD = AddNumber(groupBox2, "Master", 10, 98);
+			groupBox1 = AddGroup(tabPage1, "Resistances and rates", 405, 5, 330, 260);
+			charStat9PhysResNUD = AddNumber(groupBox1, "Phys res", 10, 20, captionWidth: 85);
+			charStat10RangeResNUD = AddNumber(groupBox1, "Range res", 10, 46, captionWidth: 85);
+			charStat11MagicResNUD = AddNumber(groupBox1, "Magic res", 10, 72, captionWidth: 85);
+			charStat12BreathResNUD = AddNumber(groupBox1, "Breath res", 10, 98, captionWidth: 85);
+			charStat13FireResNUD = AddNumber(groupBox1, "Fire res", 10, 124, captionWidth: 85);
+			charStat14WindResNUD = AddNumber(groupBox1, "Wind res", 10, 150, captionWidth: 85);
+			charStat15WaterResNUD = AddNumber(groupBox1, "Water res", 10, 176, captionWidth: 85);
+			charStat16EarthResNUD = AddNumber(groupBox1, "Earth res", 10, 202, captionWidth: 85);
+			charStat17HolyResNUD = AddNumber(groupBox1, "Holy res", 10, 228, captionWidth: 85);
+			charStat18MindResNUD = AddNumber(groupBox1, "Mind res", 170, 20, captionWidth: 85);
+			charStat19StatusResNUD = AddNumber(groupBox1, "Status res", 170, 46, captionWidth: 85);
+			charStat20DeathResNUD = AddNumber(groupBox1, "Death res", 170, 72, captionWidth: 85);
+			charStat21LearnNUD = AddNumber(groupBox1, "Learn", 170, 98, captionWidth: 85);
+			charStat22CounterNUD = AddNumber(groupBox1, "Counter", 170, 124, captionWidth: 85);
+			charStat23CriticalNUD = AddNumber(groupBox1, "Critical", 170, 150, captionWidth: 85);
+			charStat24DodgeNUD = AddNumber(groupBox1, "Dodge", 170, 176, captionWidth: 85);
+			charStat25AlertNUD = AddNumber(groupBox1, "Alert", 170, 202, captionWidth: 85);
+			charStat26AccuracyNUD = AddNumber(groupBox1, "Accuracy", 170, 228, captionWidth: 85);
+			groupBox3 = AddGroup(tabPage1, "Magic and skills", 405, 270, 330, 240);
+			charStat31Magic1NUD = AddNumber(groupBox3, "Magic 1", 10, 20, captionWidth: 85);
+			charStat32Magic2NUD = AddNumber(groupBox3, "Magic 2", 10, 46, captionWidth: 85);
+			charStat33Magic3NUD = AddNumber(groupBox3, "Magic 3", 10, 72, captionWidth: 85);
+			charStat34Magic4NUD = AddNumber(groupBox3, "Magic 4", 10, 98, captionWidth: 85);
+			charStat35Magic5NUD = AddNumber(groupBox3, "Magic 5", 10, 124, captionWidth: 85);
+			charStat36Magic6NUD = AddNumber(groupBox3, "Magic 6", 10, 150, captionWidth: 85);
+			charStat37Magic7NUD = AddNumber(groupBox3, "Magic 7", 10, 176, captionWidth: 85);
+			charStat38Magic8NUD = AddNumber(groupBox3, "Magic 8", 10, 202, captionWidth: 85);
+			charStat39Skill1NUD = AddNumber(groupBox3, "Skill 1", 170, 20, captionWidth: 85);
+			charStat40Skill2NUD = AddNumber(groupBox3, "Skill 2", 170, 46, captionWidth: 85);
+			charStat41Skill3NUD = AddNumber(groupBox3, "Skill 3", 170, 72, captionWidth: 85);
+			charStat42Skill4NUD = AddNumber(groupBox3, "Skill 4", 170, 98, captionWidth: 85);
+			groupBox4 = AddGroup(tabPage1, "Hex lists", 740, 5, 200, 205);
+			listHexWeaponsBtn = AddButton(groupBox4, "Weapons", 10, 20, 180, weaponHexListBtn_Click);
+			listHexArmorBtn = AddButton(groupBox4, "Armor", 10, 50, 180, armorHexListBtn_Click);
+			listHexAccessoriesBtn = AddButton(groupBox4, "Accessories", 10, 80, 180, accHexListBtn_Click);
+			listHexMagicBtn = AddButton(groupBox4, "Magic/Skills", 10, 110, 180, spellsLearnedListBtn_Click);
+			listHexMastersBtn = AddButton(groupBox4, "Masters", 10, 140, 180, listHexMastersBtn_Click);
+			charStatInfoBtn = AddButton(groupBox4, "Character stat info", 10, 170, 180, charStatInfoBtn_Click);
+
+			// Enemies/Bosses
+			tabPage3 = AddPage("Enemies/Bosses");
+			groupBox5 = AddGroup(tabPage3, "Search", 5, 5, 230, 100);
+			enemy1RadioBtn = AddRadio(groupBox5, "Enemies", 10, 20, enemy1RadioBtn_Click);
+			enemy2RadioBtn = AddRadio(groupBox5, "Bosses", 10, 45, enemy2RadioBtn_Click);
+			enemy3RadioBtn = AddRadio(groupBox5, "Bad ending bosses", 10, 70, enemy3RadioBtn_Click);
+			enemy1RadioBtn.Checked = true;
+			groupBox8 = AddGroup(tabPage3, "Enemy", 5, 110, 230, 460);
+			enemyLabel = AddControl(groupBox8, new Label { Text = "Enemy name" }, null, 10, 20, 210, 0);
+			nameEnemyTxtBox = AddText(groupBox8, null, 10, 38, 210, 0);
+			enemyRTB = AddList(groupBox8, 10, 65, 210, 200, enemyRTB_Click, "Enemy....001\nEnemy....002\nEnemy....003\nEnemy....100");
+			enemy2RTB = AddList(groupBox8, 10, 65, 210, 200, enemy2RTB_Click, "Boss.....01\nKahn.....07\nKahn.....09\nI........22\nKahn.....30\n????.....35\n????.....38");
+			enemy3RTB = AddList(groupBox8, 10, 65, 210, 200, enemy3RTB_Click, "Nina\nCray\nScias\nUrsula\nErshin");
+			enemy2RTB.Visible = enemy3RTB.Visible = false;
+			AddControl(groupBox8, new Label { Text = "Search bytes" }, null, 10, 272, 210, 0);
+			enemySearch1NUD = AddNumber(groupBox8, "1", 10, 290, 9999, captionWidth: 20, width: 48);
+			enemySearch2NUD = AddNumber(groupBox8, "2", 80, 290, 9999, captionWidth: 20, width: 48);
+			enemySearch3NUD = AddNumber(groupBox8, "3", 150, 290, 9999, captionWidth: 20, width: 48);
+			enemySearch4NUD = AddNumber(groupBox8, "4", 10, 316, 9999, captionWidth: 20, width: 48);
+			enemySearch5NUD = AddNumber(groupBox8, "5", 80, 316, 9999, captionWidth: 20, width: 48);
+			enemySearch6NUD = AddNumber(groupBox8, "6", 150, 316, 9999, captionWidth: 20, width: 48);
+			enemySearch7NUD = AddNumber(groupBox8, "7", 10, 342, 9999, captionWidth: 20, width: 48);
+			enemySearch8NUD = AddNumber(groupBox8, "8", 80, 342, 9999, captionWidth: 20, width: 48);
+			enemySearch9NUD = AddNumber(groupBox8, "9", 150, 342, 9999, captionWidth: 20, width: 48);
+			enemySearch10NUD = AddNumber(groupBox8, "10", 10, 368, 9999, captionWidth: 20, width: 48);
+			enemySearch11NUD = AddNumber(groupBox8, "11", 80, 368, 9999, captionWidth: 20, width: 48);
+			enemySearch12NUD = AddNumber(groupBox8, "12", 150, 368, 9999, captionWidth: 20, width: 48);
+			enemyMatchesNUD = AddNumber(groupBox8, "Matches", 10, 400, 150);
+			isoAddress4TxtBox = AddText(groupBox8, "ROM address", 10, 428, 90, 80);
+			groupBox25 = AddGroup(tabPage3, "Stats", 240, 5, 735, 340);
+			enemyStat1HPNUD = AddNumber(groupBox25, "HP", 10, 20, 4294967295, width: 95);
+			enemyStat2APNUD = AddNumber(groupBox25, "AP", 10, 46, 65535);
+			enemyStat3PwrNUD = AddNumber(groupBox25, "Pwr", 10, 72, 65535);
+			enemyStat4DefNUD = AddNumber(groupBox25, "Def", 10, 98, 65535);
+			enemyStat5AglNUD = AddNumber(groupBox25, "Agl", 10, 124, 65535);
+			enemyStat6IntNUD = AddNumber(groupBox25, "Int", 10, 150, 65535);
+			enemyStat11ZennyNUD = AddNumber(groupBox25, "Zenny", 10, 176, 65535);
+			enemyStat12ExpNUD = AddNumber(groupBox25, "Exp", 10, 202, 65535);
+			enemyStat7Drop1NUD = AddNumber(groupBox25, "Drop 1", 200, 20, captionWidth: 85);
+			enemyStat7Drop1typeNUD = AddNumber(groupBox25, "Drop 1 type", 200, 46, captionWidth: 85);
+			enemyStat8DropRate1NUD = AddNumber(groupBox25, "Drop rate 1", 200, 72, captionWidth: 85);
+			enemyStat9Drop2NUD = AddNumber(groupBox25, "Drop 2", 200, 98, captionWidth: 85);
+			enemyStat9Drop2typeNUD = AddNumber(groupBox25, "Drop 2 type", 200, 124, captionWidth: 85);
+			enemyStat10DropRate2NUD = AddNumber(groupBox25, "Drop rate 2", 200, 150, captionWidth: 85);
+			enemyStat7Drop1typeComboBox = AddChoice(groupBox25, 355, 46, enemyStat7Drop1typeComboBox_SelectionChangeCommitted);
+			enemyStat9Drop2typeComboBox = AddChoice(groupBox25, 355, 124, enemyStat9Drop2typeComboBox_SelectionChangeCommitted);
+			enemyStat13PhysResNUD = AddNumber(groupBox25, "Phys res", 450, 20, captionWidth: 85);
+			enemyStat14RangeResNUD = AddNumber(groupBox25, "Range res", 450, 46, captionWidth: 85);
+			enemyStat15MagicResNUD = AddNumber(groupBox25, "Magic res", 450, 72, captionWidth: 85);
+			enemyStat16BreathResNUD = AddNumber(groupBox25, "Breath res", 450, 98, captionWidth: 85);
+			enemyStat17FireResNUD = AddNumber(groupBox25, "Fire res", 450, 124, captionWidth: 85);
+			enemyStat18WindResNUD = AddNumber(groupBox25, "Wind res", 450, 150, captionWidth: 85);
+			enemyStat19WaterResNUD = AddNumber(groupBox25, "Water res", 450, 176, captionWidth: 85);
+			enemyStat20EarthResNUD = AddNumber(groupBox25, "Earth res", 450, 202, captionWidth: 85);
+			enemyStat21HolyResNUD = AddNumber(groupBox25, "Holy res", 450, 228, captionWidth: 85);
+			enemyStat22MindResNUD = AddNumber(groupBox25, "Mind res", 450, 254, captionWidth: 85);
+			enemyStat23StatusResNUD = AddNumber(groupBox25, "Status res", 450, 280, captionWidth: 85);
+			enemyStat24DeathResNUD = AddNumber(groupBox25, "Death res", 450, 306, captionWidth: 85);
+			itemHexListBtn = AddButton(groupBox25, "Items", 620, 20, 105, itemHexListBtn_Click);
+			weaponHexListBtn = AddButton(groupBox25, "Weapons", 620, 50, 105, weaponHexListBtn_Click);
+			armorHexListBtn = AddButton(groupBox25, "Armor", 620, 80, 105, armorHexListBtn_Click);
+			accHexListBtn = AddButton(groupBox25, "Accessories", 620, 110, 105, accHexListBtn_Click);
+			dropRateInfoBtn = AddButton(groupBox25, "Steal/Drop rates", 620, 150, 105, dropRateInfoBtn_Click);
+			enemyInfoBtn = AddButton(groupBox25, "Enemy stat info", 620, 180, 105, enemyInfoBtn_Click);
+
+			// Weapons/Armor
+			tabPage2 = AddPage("Weapons/Armor");
+			groupBox10 = AddGroup(tabPage2, "Edit", 5, 5, 230, 70);
+			weaponRadioBtn = AddRadio(groupBox10, "Weapons", 10, 20, weaponRadioBtn_Click);
+			armorRadioBtn = AddRadio(groupBox10, "Armor", 10, 45, armorRadioBtn_Click);
+			weaponRadioBtn.Checked = true;
+			groupBox9 = AddGroup(tabPage2, "Name", 5, 80, 230, 490);
+			weaponLabel = AddControl(groupBox9, new Label { Text = "Weapon name" }, null, 10, 20, 210, 0);
+			nameWeaponTxtBox = AddText(groupBox9, null, 10, 38, 210, 0);
+			weaponRTB = AddList(groupBox9, 10, 65, 210, 300, weaponRTB_Click, "00 Weapon\n01 Weapon\n02 Weapon\n03 Weapon\n04 Weapon");
+			armorRTB = AddList(groupBox9, 10, 65, 210, 300, armorRTB_Click, "00 Armor\n01 Armor\n02 Armor\n36 Armor\n37 Armor\n40 Armor\n41 Armor");
+			weaponSearch1NUD = AddNumber(groupBox9, "Search 1", 10, 375, 9999);
+			weaponSearch2NUD = AddNumber(groupBox9, "Search 2", 10, 401, 9999);
+			weaponSearch3MultiplierNUD = AddNumber(groupBox9, "Index", 10, 427, 9999);
+			armorRTB.Visible = false;
+			isoAddressTxtBox = AddText(groupBox9, "ROM address", 10, 455, 90, 80);
+			weaponGrpBox = AddGroup(tabPage2, "Weapon", 240, 5, 320, 240);
+			weapon1powerNUD = AddNumber(weaponGrpBox, "Power", 10, 20, 65535, captionWidth: 110);
+			weapon2weightNUD = AddNumber(weaponGrpBox, "Weight", 10, 46, captionWidth: 110);
+			weapon3hitsNUD = AddNumber(weaponGrpBox, "Hits byte", 10, 72, captionWidth: 110);
+			hitsDigit1NUD = AddNumber(weaponGrpBox, "Hits", 10, 98, 15, captionWidth: 110);
+			hitsDigit2NUD = AddNumber(weaponGrpBox, "Shield damage", 10, 124, 15, captionWidth: 110);
+			weapon3hitsPatchNUD = AddNumber(weaponGrpBox, "Hits byte to patch", 10, 150, captionWidth: 110);
+			weapon4costNUD = AddNumber(weaponGrpBox, "Sell", 10, 176, 65535, captionWidth: 110);
+			weapon5whoNUD = AddNumber(weaponGrpBox, "Who can equip", 10, 202, captionWidth: 110);
+			weaponStatInfoBtn = AddButton(weaponGrpBox, "Weapon stat info", 192, 20, 118, weaponStatInfoBtn_Click);
+			armorGrpBox = AddGroup(tabPage2, "Armor", 565, 5, 320, 135);
+			armor1defNUD = AddNumber(armorGrpBox, "Defence", 10, 20, captionWidth: 110);
+			armor2weightNUD = AddNumber(armorGrpBox, "Weight", 10, 46, captionWidth: 110);
+			armor3costNUD = AddNumber(armorGrpBox, "Sell", 10, 72, 65535, captionWidth: 110);
+			armor4whoNUD = AddNumber(armorGrpBox, "Who can equip", 10, 98, captionWidth: 110);
+			armorStatInfoBtn = AddButton(armorGrpBox, "Armor stat info", 192, 20, 118, armorStatInfoBtn_Click);
+			armorGrpBox.Enabled = false;
+			whoHexListBtn = AddButton(tabPage2, "Who can equip values", 240, 255, 150, whoHexListBtn_Click);
+
+			// Masters
+			tabPage4 = AddPage("Masters");
+			groupBox11 = AddGroup(tabPage4, "Master", 5, 5, 230, 440);
+			nameMasterTxtBox = AddText(groupBox11, null, 10, 20, 210, 0);
+			masterRTB = AddList(groupBox11, 10, 47, 210, 300, masterRTB_Click, "00 Nanai\n01 Master\n02 Master\n03 Master\n04 Master\n05 Master\n06 Gyosil");
+			masterSearch1NUD = AddNumber(groupBox11, "Search 1", 10, 357, 9999);
+			masterSearch2NUD = AddNumber(groupBox11, "Search 2", 10, 383, 9999);
+			masterSearch3MultiplierNUD = AddNumber(groupBox11, "Index", 10, 409, 9999);
+			master1Grpbox = AddGroup(tabPage4, "Stat boosts", 240, 5, 260, 245);
+			master1HPNUD = AddNumber(master1Grpbox, "HP", 10, 20, 127, -128);
+			master2APNUD = AddNumber(master1Grpbox, "AP", 10, 46, 127, -128);
+			master3PwrNUD = AddNumber(master1Grpbox, "Pwr", 10, 72, 127, -128);
+			master4DefNUD = AddNumber(master1Grpbox, "Def", 10, 98, 127, -128);
+			master5AglNUD = AddNumber(master1Grpbox, "Agl", 10, 124, 127, -128);
+			master6WisNUD = AddNumber(master1Grpbox, "Wis", 10, 150, 127, -128);
+			isoAddressMasterTxtBox = AddText(master1Grpbox, "ROM address", 10, 180, 90, 80);
+			masterStatInfoBtn = AddButton(master1Grpbox, "Master stat info", 10, 210, 150, masterStatInfoBtn_Click);
+			master2Grpbox = AddGroup(tabPage4, "Rewards", 505, 5, 300, 225);
+			masterSkill1NUD = AddNumber(master2Grpbox, "1st skill", 10, 20);
+			masterSkill2NUD = AddNumber(master2Grpbox, "2nd skill", 10, 46);
+			masterSkill3NUD = AddNumber(master2Grpbox, "3rd skill", 10, 72);
+			masterSkill4NUD = AddNumber(master2Grpbox, "4th skill", 10, 98);
+			isoAddressMasterSkillTxtBox = AddText(master2Grpbox, "ROM address", 10, 128, 90, 80);
+			masterSkillListBtn = AddButton(master2Grpbox, "Skill list", 10, 160, 130, masterSkillListBtn_Click);
+			masterAccListBtn = AddButton(master2Grpbox, "Accessory list", 150, 160, 130, masterAccListBtn_Click);
+			masterAccListBtn.Enabled = false;
+			masterHowToInfoBtn = AddButton(master2Grpbox, "How to get rewards besides Skills", 10, 190, 270, masterHowToInfoBtn_Click);
+
+			// Dragons
+			tabPage5 = AddPage("Dragons");
+			groupBox12 = AddGroup(tabPage5, "Dragon", 5, 5, 230, 440);
+			nameDragonTxtBox = AddText(groupBox12, null, 10, 20, 210, 0);
+			dragonRTB = AddList(groupBox12, 10, 47, 210, 300, dragonRTB_Click, "00 Claude\n01 Dragon\n02 Dragon\n03 Dragon\n14 Punk");
+			dragonSearch1NUD = AddNumber(groupBox12, "Search 1", 10, 357, 9999);
+			dragonSearch2NUD = AddNumber(groupBox12, "Search 2", 10, 383, 9999);
+			dragonSearch3MultiplierNUD = AddNumber(groupBox12, "Index", 10, 409, 9999);
+			groupBox13 = AddGroup(tabPage5, "Abilities", 240, 5, 220, 325);
+			dragonAbility1NUD = AddNumber(groupBox13, "Ability 1", 10, 20);
+			dragonAbility2NUD = AddNumber(groupBox13, "Ability 2", 10, 46);
+			dragonAbility3NUD = AddNumber(groupBox13, "Ability 3", 10, 72);
+			dragonAbility4NUD = AddNumber(groupBox13, "Ability 4", 10, 98);
+			dragonAbility5NUD = AddNumber(groupBox13, "Ability 5", 10, 124);
+			dragonAbility6NUD = AddNumber(groupBox13, "Ability 6", 10, 150);
+			dragonAbility7NUD = AddNumber(groupBox13, "Ability 7", 10, 176);
+			dragonAbility8NUD = AddNumber(groupBox13, "Ability 8", 10, 202);
+			isoAddrDragonAbilityTxtBox = AddText(groupBox13, "ROM address", 10, 232, 90, 80);
+			dragonMagicListBtn = AddButton(groupBox13, "See list of ability/Magic", 10, 262, 200, dragonMagicListBtn_Click);
+			dragonInfoBtn = AddButton(groupBox13, "Dragon info", 10, 292, 200, dragonInfoBtn_Click);
+			groupBox14 = AddGroup(tabPage5, "Game points needed to evolve", 465, 5, 250, 160);
+			dragonEvolve1NUD = AddNumber(groupBox14, "Evolve 1", 10, 20, 255000, width: 80);
+			dragonEvolve2NUD = AddNumber(groupBox14, "Evolve 2", 10, 46, 255000, width: 80);
+			dragonEvolve3NUD = AddNumber(groupBox14, "Evolve 3", 10, 72, 255000, width: 80);
+			dragonEvolve4NUD = AddNumber(groupBox14, "Evolve 4", 10, 98, 255000, width: 80);
+			isoAddrDragonGPTxtBox = AddText(groupBox14, "ROM address", 10, 128, 90, 80);
+			groupBox15 = AddGroup(tabPage5, "Game points for Mutant Breath", 465, 170, 250, 190);
+			dragonMutant1NUD = AddNumber(groupBox15, "Mutant 1", 10, 20, 65535, width: 80);
+			dragonMutant2NUD = AddNumber(groupBox15, "Mutant 2", 10, 46, 65536, width: 80);
+			dragonMutant3NUD = AddNumber(groupBox15, "Mutant 3", 10, 72, 65536, width: 80);
+			dragonMutant4NUD = AddNumber(groupBox15, "Mutant 4", 10, 98, 65536, width: 80);
+			dragonMutant5NUD = AddNumber(groupBox15, "Mutant 5", 10, 124, 65536, width: 80);
+			isoAddrDragonMutantTxtBox = AddText(groupBox15, "ROM address", 10, 154, 90, 80);
+			dragonStatGrpBox = AddGroup(tabPage5, "Stat boosts", 720, 5, 255, 265);
+			dragonBoost1NUD = AddNumber(dragonStatGrpBox, "Boost 1", 10, 20, 2550, captionWidth: 55, width: 60);
+			dragonBoost2NUD = AddNumber(dragonStatGrpBox, "Boost 2", 10, 46, 2550, captionWidth: 55, width: 60);
+			dragonBoost3NUD = AddNumber(dragonStatGrpBox, "Boost 3", 10, 72, 2550, captionWidth: 55, width: 60);
+			dragonBoost4NUD = AddNumber(dragonStatGrpBox, "Boost 4", 10, 98, 2550, captionWidth: 55, width: 60);
+			dragonBoost5NUD = AddNumber(dragonStatGrpBox, "Boost 5", 10, 124, captionWidth: 55, width: 60);
+			dragonBoost6NUD = AddNumber(dragonStatGrpBox, "Boost 6", 10, 150, captionWidth: 55, width: 60);
+			dragonBoost7NUD = AddNumber(dragonStatGrpBox, "Boost 7", 10, 176, captionWidth: 55, width: 60);
+			dragonBoost8NUD = AddNumber(dragonStatGrpBox, "Boost 8", 10, 202, captionWidth: 55, width: 60);
+			dragonBoost9NUD = AddNumber(dragonStatGrpBox, "Boost 9", 130, 20, captionWidth: 55, width: 60);
+			dragonBoost10NUD = AddNumber(dragonStatGrpBox, "Boost 10", 130, 46, captionWidth: 55, width: 60);
+			dragonBoost11NUD = AddNumber(dragonStatGrpBox, "Boost 11", 130, 72, captionWidth: 55, width: 60);
+			dragonBoost12NUD = AddNumber(dragonStatGrpBox, "Boost 12", 130, 98, captionWidth: 55, width: 60);
+			dragonBoost13NUD = AddNumber(dragonStatGrpBox, "Boost 13", 130, 124, captionWidth: 55, width: 60);
+			dragonBoost14NUD = AddNumber(dragonStatGrpBox, "Boost 14", 130, 150, captionWidth: 55, width: 60);
+			dragonBoost15NUD = AddNumber(dragonStatGrpBox, "Boost 15", 130, 176, captionWidth: 55, width: 60);
+			dragonBoost16NUD = AddNumber(dragonStatGrpBox, "Boost 16", 130, 202, captionWidth: 55, width: 60);
+			isoAddrDragonStatTxtBox = AddText(dragonStatGrpBox, "ROM address", 10, 232, 90, 80);
+			dragonEvolve1NUD.Increment = dragonEvolve2NUD.Increment = dragonEvolve3NUD.Increment = dragonEvolve4NUD.Increment = 1000;
+			dragonBoost1NUD.Increment = dragonBoost2NUD.Increment = dragonBoost3NUD.Increment = dragonBoost4NUD.Increment = 10;
+
+			// Shops
+			tabPage6 = AddPage("Shops");
+			groupBox16 = AddGroup(tabPage6, "Shop", 5, 5, 230, 440);
+			nameShopTxtBox = AddText(groupBox16, null, 10, 20, 210, 0);
+			shopRTB = AddList(groupBox16, 10, 47, 210, 300, shopRTB_Click, string.Join("\n", Enumerable.Range(0, 41).Select(i => i.ToString("00") + (i == 0 ? " Korr" : " Shop"))));
+			shopSearch1NUD = AddNumber(groupBox16, "Search 1", 10, 357, 9999);
+			shopSearch2NUD = AddNumber(groupBox16, "Search 2", 10, 383, 9999);
+			shopSearch3MultiplierNUD = AddNumber(groupBox16, "Index", 10, 409, 9999);
+			groupBox17 = AddGroup(tabPage6, "For sale", 240, 5, 420, 475);
+			shopHowManyNUD = AddNumber(groupBox17, "How many items for sale", 10, 20, captionWidth: 150);
+			shopItem1NUD = AddNumber(groupBox17, "Item 1", 10, 50, captionWidth: 55);
+			shopType1NUD = AddNumber(groupBox17, "Type", 140, 50, captionWidth: 45);
+			shopItem2NUD = AddNumber(groupBox17, "Item 2", 10, 76, captionWidth: 55);
+			shopType2NUD = AddNumber(groupBox17, "Type", 140, 76, captionWidth: 45);
+			shopItem3NUD = AddNumber(groupBox17, "Item 3", 10, 102, captionWidth: 55);
+			shopType3NUD = AddNumber(groupBox17, "Type", 140, 102, captionWidth: 45);
+			shopItem4NUD = AddNumber(groupBox17, "Item 4", 10, 128, captionWidth: 55);
+			shopType4NUD = AddNumber(groupBox17, "Type", 140, 128, captionWidth: 45);
+			shopItem5NUD = AddNumber(groupBox17, "Item 5", 10, 154, captionWidth: 55);
+			shopType5NUD = AddNumber(groupBox17, "Type", 140, 154, captionWidth: 45);
+			shopItem6NUD = AddNumber(groupBox17, "Item 6", 10, 180, captionWidth: 55);
+			shopType6NUD = AddNumber(groupBox17, "Type", 140, 180, captionWidth: 45);
+			shopItem7NUD = AddNumber(groupBox17, "Item 7", 10, 206, captionWidth: 55);
+			shopType7NUD = AddNumber(groupBox17, "Type", 140, 206, captionWidth: 45);
+			shopItem8NUD = AddNumber(groupBox17, "Item 8", 10, 232, captionWidth: 55);
+			shopType8NUD = AddNumber(groupBox17, "Type", 140, 232, captionWidth: 45);
+			shopItem9NUD = AddNumber(groupBox17, "Item 9", 10, 258, captionWidth: 55);
+			shopType9NUD = AddNumber(groupBox17, "Type", 140, 258, captionWidth: 45);
+			shopItem10NUD = AddNumber(groupBox17, "Item 10", 10, 284, captionWidth: 55);
+			shopType10NUD = AddNumber(groupBox17, "Type", 140, 284, captionWidth: 45);
+			shopItem11NUD = AddNumber(groupBox17, "Item 11", 10, 310, captionWidth: 55);
+			shopType11NUD = AddNumber(groupBox17, "Type", 140, 310, captionWidth: 45);
+			shopItem12NUD = AddNumber(groupBox17, "Item 12", 10, 336, captionWidth: 55);
+			shopType12NUD = AddNumber(groupBox17, "Type", 140, 336, captionWidth: 45);
+			shopItem13NUD = AddNumber(groupBox17, "Item 13", 10, 362, captionWidth: 55);
+			shopType13NUD = AddNumber(groupBox17, "Type", 140, 362, captionWidth: 45);
+			shopItem14NUD = AddNumber(groupBox17, "Item 14", 10, 388, captionWidth: 55);
+			shopType14NUD = AddNumber(groupBox17, "Type", 140, 388, captionWidth: 45);
+			shopItem15NUD = AddNumber(groupBox17, "Item 15", 10, 414, captionWidth: 55);
+			shopType15NUD = AddNumber(groupBox17, "Type", 140, 414, captionWidth: 45);
+			isoAddrShopTxtBox = AddText(groupBox17, "ROM address", 10, 442, 90, 80);
+			shopInfoBtn = AddButton(groupBox17, "Shop info", 260, 50, 140, shopInfoBtn_Click);
+			shopItemListBtn = AddButton(groupBox17, "Items", 260, 80, 140, shopItemListBtn_Click);
+			shopWeaponListBtn = AddButton(groupBox17, "Weapons", 260, 110, 140, shopWeaponListBtn_Click);
+			shopArmorListBtn = AddButton(groupBox17, "Armor", 260, 140, 140, shopArmorListBtn_Click);
+			shopAccListBtn = AddButton(groupBox17, "Accessories", 260, 170, 140, shopAccListBtn_Click);
+
+			// Spells learned
+			tabPage7 = AddPage("Spells learned");
+			groupBox19 = AddGroup(tabPage7, "Character", 5, 5, 200, 185);
+			spellNinaRadioBtn = AddRadio(groupBox19, "Nina", 10, 20, spellNinaRadioBtn_Click);
+			spellCrayRadioBtn = AddRadio(groupBox19, "Cray", 10, 45, spellCrayRadioBtn_Click);
+			spellSciasRadioBtn = AddRadio(groupBox19, "Scias", 10, 70, spellSciasRadioBtn_Click);
+			spellUrsulaRadioBtn = AddRadio(groupBox19, "Ursula", 10, 95, spellUrsulaRadioBtn_Click);
+			spellErshinRadioBtn = AddRadio(groupBox19, "Ershin", 10, 120, spellErshinRadioBtn_Click);
+			searchCharSpellsBtn = AddButton(groupBox19, "Search", 10, 150, 100, searchCharSpellsBtn_Click);
+			groupBox19.Enabled = false;
+			groupBox18 = AddGroup(tabPage7, "Spells learned", 210, 5, 330, 475);
+			spellLearned1NUD = AddNumber(groupBox18, "Spell 1", 10, 20, captionWidth: 60);
+			spellLevel1NUD = AddNumber(groupBox18, "Level", 150, 20, captionWidth: 45);
+			spellLearned2NUD = AddNumber(groupBox18, "Spell 2", 10, 46, captionWidth: 60);
+			spellLevel2NUD = AddNumber(groupBox18, "Level", 150, 46, captionWidth: 45);
+			spellLearned3NUD = AddNumber(groupBox18, "Spell 3", 10, 72, captionWidth: 60);
+			spellLevel3NUD = AddNumber(groupBox18, "Level", 150, 72, captionWidth: 45);
+			spellLearned4NUD = AddNumber(groupBox18, "Spell 4", 10, 98, captionWidth: 60);
+			spellLevel4NUD = AddNumber(groupBox18, "Level", 150, 98, captionWidth: 45);
+			spellLearned5NUD = AddNumber(groupBox18, "Spell 5", 10, 124, captionWidth: 60);
+			spellLevel5NUD = AddNumber(groupBox18, "Level", 150, 124, captionWidth: 45);
+			spellLearned6NUD = AddNumber(groupBox18, "Spell 6", 10, 150, captionWidth: 60);
+			spellLevel6NUD = AddNumber(groupBox18, "Level", 150, 150, captionWidth: 45);
+			spellLearned7NUD = AddNumber(groupBox18, "Spell 7", 10, 176, captionWidth: 60);
+			spellLevel7NUD = AddNumber(groupBox18, "Level", 150, 176, captionWidth: 45);
+			spellLearned8NUD = AddNumber(groupBox18, "Spell 8", 10, 202, captionWidth: 60);
+			spellLevel8NUD = AddNumber(groupBox18, "Level", 150, 202, captionWidth: 45);
+			spellLearned9NUD = AddNumber(groupBox18, "Spell 9", 10, 228, captionWidth: 60);
+			spellLevel9NUD = AddNumber(groupBox18, "Level", 150, 228, captionWidth: 45);
+			spellLearned10NUD = AddNumber(groupBox18, "Spell 10", 10, 254, captionWidth: 60);
+			spellLevel10NUD = AddNumber(groupBox18, "Level", 150, 254, captionWidth: 45);
+			spellLearned11NUD = AddNumber(groupBox18, "Spell 11", 10, 280, captionWidth: 60);
+			spellLevel11NUD = AddNumber(groupBox18, "Level", 150, 280, captionWidth: 45);
+			spellLearned12NUD = AddNumber(groupBox18, "Spell 12", 10, 306, captionWidth: 60);
+			spellLevel12NUD = AddNumber(groupBox18, "Level", 150, 306, captionWidth: 45);
+			spellLearned13NUD = AddNumber(groupBox18, "Spell 13", 10, 332, captionWidth: 60);
+			spellLevel13NUD = AddNumber(groupBox18, "Level", 150, 332, captionWidth: 45);
+			spellLearned14NUD = AddNumber(groupBox18, "Spell 14", 10, 358, captionWidth: 60);
+			spellLevel14NUD = AddNumber(groupBox18, "Level", 150, 358, captionWidth: 45);
+			spellLearned15NUD = AddNumber(groupBox18, "Spell 15", 10, 384, captionWidth: 60);
+			spellLevel15NUD = AddNumber(groupBox18, "Level", 150, 384, captionWidth: 45);
+			isoAddrSpellsTxtBox = AddText(groupBox18, "ROM address", 10, 414, 90, 80);
+			spellsLearnedListBtn = AddButton(groupBox18, "See list of Spell hex values", 10, 442, 190, spellsLearnedListBtn_Click);
+			spellsLearnedInfoBtn = AddButton(groupBox18, "Spells learned info", 205, 442, 115, spellsLearnedInfoBtn_Click);
+
+			// Fishing
+			tabPage8 = AddPage("Fishing");
+			groupBox20 = AddGroup(tabPage8, "Edit", 5, 5, 230, 70);
+			fishAvailableRadioBtn = AddRadio(groupBox20, "Fish available", 10, 20, fishAvailableRadioBtn_Click);
+			fishRankRadioBtn = AddRadio(groupBox20, "Fishing ranks", 10, 45, fishRankRadioBtn_Click);
+			fishAvailableRadioBtn.Checked = true;
+			FishingSpotNamesGrpBox = AddGroup(tabPage8, "Fishing spot", 5, 80, 230, 440);
+			nameFishTxtBox = AddText(FishingSpotNamesGrpBox, null, 10, 20, 210, 0);
+			fishingSpotRTB = AddList(FishingSpotNamesGrpBox, 10, 47, 210, 300, fishingSpotRTB_Click, "00 Fishing spot\n01 Fishing spot\n02 Ocean Spot 3 (version #1)\n03 Ocean Spot 3 (version #2)");
+			fishSearch1NUD = AddNumber(FishingSpotNamesGrpBox, "Search 1", 10, 357, 9999);
+			fishSearch2NUD = AddNumber(FishingSpotNamesGrpBox, "Search 2", 10, 383, 9999);
+			fishSearch3MultiplierNUD = AddNumber(FishingSpotNamesGrpBox, "Index", 10, 409, 9999);
+			FishingSpotGrpBox = AddGroup(tabPage8, "Fish available", 240, 5, 480, 325);
+			fishAvailable1NUD = AddNumber(FishingSpotGrpBox, "Fish 1", 10, 20);
+			fishAvailable2NUD = AddNumber(FishingSpotGrpBox, "Fish 2", 10, 46);
+			fishAvailable3NUD = AddNumber(FishingSpotGrpBox, "Fish 3", 10, 72);
+			fishAvailable4NUD = AddNumber(FishingSpotGrpBox, "Fish 4", 10, 98);
+			fishAvailable5NUD = AddNumber(FishingSpotGrpBox, "Fish 5", 10, 124);
+			fishAvailable6NUD = AddNumber(FishingSpotGrpBox, "Fish 6", 10, 150);
+			fishAvailable7NUD = AddNumber(FishingSpotGrpBox, "Fish 7", 10, 176);
+			fishAvailable8NUD = AddNumber(FishingSpotGrpBox, "Fish 8", 10, 202);
+			fishAvailable9NUD = AddNumber(FishingSpotGrpBox, "Fish 9", 10, 228);
+			fishAvailable10NUD = AddNumber(FishingSpotGrpBox, "Fish 10", 10, 254);
+			fishAvailable11NUD = AddNumber(FishingSpotGrpBox, "Fish 11", 165, 20);
+			fishAvailable12NUD = AddNumber(FishingSpotGrpBox, "Fish 12", 165, 46);
+			fishAvailable13NUD = AddNumber(FishingSpotGrpBox, "Fish 13", 165, 72);
+			fishAvailable14NUD = AddNumber(FishingSpotGrpBox, "Fish 14", 165, 98);
+			fishAvailable15NUD = AddNumber(FishingSpotGrpBox, "Fish 15", 165, 124);
+			fishAvailable16NUD = AddNumber(FishingSpotGrpBox, "Fish 16", 165, 150);
+			fishAvailable17NUD = AddNumber(FishingSpotGrpBox, "Fish 17", 165, 176);
+			fishAvailable18NUD = AddNumber(FishingSpotGrpBox, "Fish 18", 165, 202);
+			fishAvailable19NUD = AddNumber(FishingSpotGrpBox, "Fish 19", 165, 228);
+			fishAvailable20NUD = AddNumber(FishingSpotGrpBox, "Fish 20", 165, 254);
+			fishAvailable21NUD = AddNumber(FishingSpotGrpBox, "Fish 21", 320, 20);
+			fishAvailable22NUD = AddNumber(FishingSpotGrpBox, "Fish 22", 320, 46);
+			fishAvailable23NUD = AddNumber(FishingSpotGrpBox, "Fish 23", 320, 72);
+			fishAvailable24NUD = AddNumber(FishingSpotGrpBox, "Fish 24", 320, 98);
+			fishAvailable25NUD = AddNumber(FishingSpotGrpBox, "Fish 25", 320, 124);
+			fishAvailable26NUD = AddNumber(FishingSpotGrpBox, "Fish 26", 320, 150);
+			fishAvailable27NUD = AddNumber(FishingSpotGrpBox, "Fish 27", 320, 176);
+			fishAvailable28NUD = AddNumber(FishingSpotGrpBox, "Fish 28", 320, 202);
+			fishAvailable29NUD = AddNumber(FishingSpotGrpBox, "Fish 29", 320, 228);
+			fishAvailable30NUD = AddNumber(FishingSpotGrpBox, "Fish 30", 320, 254);
+			totalFishNUD = AddNumber(FishingSpotGrpBox, "Total", 10, 290, 7650);
+			fishingRankGrpBox = AddGroup(tabPage8, "Fishing ranks", 725, 5, 250, 290);
+			fishRank1NUD = AddNumber(fishingRankGrpBox, "Rank 1", 10, 20, 65535);
+			fishRank2NUD = AddNumber(fishingRankGrpBox, "Rank 2", 10, 46, 65535);
+			fishRank3NUD = AddNumber(fishingRankGrpBox, "Rank 3", 10, 72, 65535);
+			fishRank4NUD = AddNumber(fishingRankGrpBox, "Rank 4", 10, 98, 65535);
+			fishRank5NUD = AddNumber(fishingRankGrpBox, "Rank 5", 10, 124, 65535);
+			fishRank6NUD = AddNumber(fishingRankGrpBox, "Rank 6", 10, 150, 65535);
+			fishRank7NUD = AddNumber(fishingRankGrpBox, "Rank 7", 10, 176, 65535);
+			fishRank8NUD = AddNumber(fishingRankGrpBox, "Rank 8", 10, 202, 65535);
+			fishRank9NUD = AddNumber(fishingRankGrpBox, "Rank 9", 10, 228, 65535);
+			fishRank10NUD = AddNumber(fishingRankGrpBox, "Rank 10", 10, 254, 65535);
+			FishingSpotGrpBox.Enabled = fishingRankGrpBox.Enabled = false;
+			isoAddrFishingTxtBox = AddText(tabPage8, "ROM address", 240, 345, 90, 80);
+			fishingInfoBtn = AddButton(tabPage8, "Fishing info", 240, 375, 150, fishingInfoBtn_Click);
+			fishStatHackingBtn = AddButton(tabPage8, "Fish stat hacking", 400, 375, 150, fishStatHackingBtn_Click);
+
+			// Manillo
+			tabPage9 = AddPage("Manillo");
+			groupBox21 = AddGroup(tabPage9, "Edit", 5, 5, 230, 70);
+			manilloTradeRadioBtn = AddRadio(groupBox21, "Trades", 10, 20, manilloTradeRadioBtn_Click);
+			manilloStampRadioBtn = AddRadio(groupBox21, "Stamps", 10, 45, manilloStampRadioBtn_Click);
+			manilloTradeRadioBtn.Checked = true;
+			groupBox22 = AddGroup(tabPage9, "Manillo shop", 5, 80, 230, 420);
+			nameManilloShopTxtBox = AddText(groupBox22, null, 10, 20, 210, 0);
+			manilloShopsRTB = AddList(groupBox22, 10, 47, 210, 300, manilloShopsRTB_Click, "0 Manillo shop\n1 Manillo shop\n2 Manillo shop\n3 Manillo shop\n4 Manillo shop\n5 Manillo shop (version 2)");
+			manilloSearch1NUD = AddNumber(groupBox22, "Search 1", 10, 357, 9999);
+			isoAddrManilloTxtBox = AddText(groupBox22, "ROM address", 10, 385, 90, 80);
+			tradeGrpBox = AddGroup(tabPage9, "Trades", 240, 5, 560, 255);
+			stampsGrpBox = AddGroup(tabPage9, "Stamps", 240, 265, 260, 255);
+			AddControl(tradeGrpBox, new Label { Text = "1" }, null, 70, 18, 52, 0);
+			AddControl(tradeGrpBox, new Label { Text = "2" }, null, 128, 18, 52, 0);
+			AddControl(tradeGrpBox, new Label { Text = "3" }, null, 186, 18, 52, 0);
+			AddControl(tradeGrpBox, new Label { Text = "4" }, null, 244, 18, 52, 0);
+			AddControl(tradeGrpBox, new Label { Text = "5" }, null, 302, 18, 52, 0);
+			AddControl(tradeGrpBox, new Label { Text = "6" }, null, 360, 18, 52, 0);
+			AddControl(tradeGrpBox, new Label { Text = "7" }, null, 418, 18, 52, 0);
+			AddControl(tradeGrpBox, new Label { Text = "8" }, null, 476, 18, 52, 0);
+			AddControl(stampsGrpBox, new Label { Text = "1" }, null, 70, 18, 52, 0);
+			AddControl(stampsGrpBox, new Label { Text = "2" }, null, 128, 18, 52, 0);
+			AddControl(stampsGrpBox, new Label { Text = "3" }, null, 186, 18, 52, 0);
+			trade1_1NUD = AddNumber(tradeGrpBox, "Trade 1", 10, 38, captionWidth: 60, width: 52);
+			trade1_2NUD = AddNumber(tradeGrpBox, null, 128, 38, captionWidth: 0, width: 52);
+			trade1_3NUD = AddNumber(tradeGrpBox, null, 186, 38, 127, -128, captionWidth: 0, width: 52);
+			trade1_4NUD = AddNumber(tradeGrpBox, null, 244, 38, 127, -128, captionWidth: 0, width: 52);
+			trade1_5NUD = AddNumber(tradeGrpBox, null, 302, 38, 127, -128, captionWidth: 0, width: 52);
+			trade1_6NUD = AddNumber(tradeGrpBox, null, 360, 38, 127, -128, captionWidth: 0, width: 52);
+			trade1_7NUD = AddNumber(tradeGrpBox, null, 418, 38, 127, -128, captionWidth: 0, width: 52);
+			trade1_8NUD = AddNumber(tradeGrpBox, null, 476, 38, 127, -128, captionWidth: 0, width: 52);
+			trade2_1NUD = AddNumber(tradeGrpBox, "Trade 2", 10, 64, captionWidth: 60, width: 52);
+			trade2_2NUD = AddNumber(tradeGrpBox, null, 128, 64, captionWidth: 0, width: 52);
+			trade2_3NUD = AddNumber(tradeGrpBox, null, 186, 64, 127, -128, captionWidth: 0, width: 52);
+			trade2_4NUD = AddNumber(tradeGrpBox, null, 244, 64, 127, -128, captionWidth: 0, width: 52);
+			trade2_5NUD = AddNumber(tradeGrpBox, null, 302, 64, 127, -128, captionWidth: 0, width: 52);
+			trade2_6NUD = AddNumber(tradeGrpBox, null, 360, 64, 127, -128, captionWidth: 0, width: 52);
+			trade2_7NUD = AddNumber(tradeGrpBox, null, 418, 64, 127, -128, captionWidth: 0, width: 52);
+			trade2_8NUD = AddNumber(tradeGrpBox, null, 476, 64, 127, -128, captionWidth: 0, width: 52);
+			trade3_1NUD = AddNumber(tradeGrpBox, "Trade 3", 10, 90, captionWidth: 60, width: 52);
+			trade3_2NUD = AddNumber(tradeGrpBox, null, 128, 90, captionWidth: 0, width: 52);
+			trade3_3NUD = AddNumber(tradeGrpBox, null, 186, 90, 127, -128, captionWidth: 0, width: 52);
+			trade3_4NUD = AddNumber(tradeGrpBox, null, 244, 90, 127, -128, captionWidth: 0, width: 52);
+			trade3_5NUD = AddNumber(tradeGrpBox, null, 302, 90, 127, -128, captionWidth: 0, width: 52);
+			trade3_6NUD = AddNumber(tradeGrpBox, null, 360, 90, 127, -128, captionWidth: 0, width: 52);
+			trade3_7NUD = AddNumber(tradeGrpBox, null, 418, 90, 127, -128, captionWidth: 0, width: 52);
+			trade3_8NUD = AddNumber(tradeGrpBox, null, 476, 90, 127, -128, captionWidth: 0, width: 52);
+			trade4_1NUD = AddNumber(tradeGrpBox, "Trade 4", 10, 116, captionWidth: 60, width: 52);
+			trade4_2NUD = AddNumber(tradeGrpBox, null, 128, 116, captionWidth: 0, width: 52);
+			trade4_3NUD = AddNumber(tradeGrpBox, null, 186, 116, 127, -128, captionWidth: 0, width: 52);
+			trade4_4NUD = AddNumber(tradeGrpBox, null, 244, 116, 127, -128, captionWidth: 0, width: 52);
+			trade4_5NUD = AddNumber(tradeGrpBox, null, 302, 116, 127, -128, captionWidth: 0, width: 52);
+			trade4_6NUD = AddNumber(tradeGrpBox, null, 360, 116, 127, -128, captionWidth: 0, width: 52);
+			trade4_7NUD = AddNumber(tradeGrpBox, null, 418, 116, 127, -128, captionWidth: 0, width: 52);
+			trade4_8NUD = AddNumber(tradeGrpBox, null, 476, 116, 127, -128, captionWidth: 0, width: 52);
+			trade5_1NUD = AddNumber(tradeGrpBox, "Trade 5", 10, 142, captionWidth: 60, width: 52);
+			trade5_2NUD = AddNumber(tradeGrpBox, null, 128, 142, captionWidth: 0, width: 52);
+			trade5_3NUD = AddNumber(tradeGrpBox, null, 186, 142, 127, -128, captionWidth: 0, width: 52);
+			trade5_4NUD = AddNumber(tradeGrpBox, null, 244, 142, 127, -128, captionWidth: 0, width: 52);
+			trade5_5NUD = AddNumber(tradeGrpBox, null, 302, 142, 127, -128, captionWidth: 0, width: 52);
+			trade5_6NUD = AddNumber(tradeGrpBox, null, 360, 142, 127, -128, captionWidth: 0, width: 52);
+			trade5_7NUD = AddNumber(tradeGrpBox, null, 418, 142, 127, -128, captionWidth: 0, width: 52);
+			trade5_8NUD = AddNumber(tradeGrpBox, null, 476, 142, 127, -128, captionWidth: 0, width: 52);
+			trade6_1NUD = AddNumber(tradeGrpBox, "Trade 6", 10, 168, captionWidth: 60, width: 52);
+			trade6_2NUD = AddNumber(tradeGrpBox, null, 128, 168, captionWidth: 0, width: 52);
+			trade6_3NUD = AddNumber(tradeGrpBox, null, 186, 168, 127, -128, captionWidth: 0, width: 52);
+			trade6_4NUD = AddNumber(tradeGrpBox, null, 244, 168, 127, -128, captionWidth: 0, width: 52);
+			trade6_5NUD = AddNumber(tradeGrpBox, null, 302, 168, 127, -128, captionWidth: 0, width: 52);
+			trade6_6NUD = AddNumber(tradeGrpBox, null, 360, 168, 127, -128, captionWidth: 0, width: 52);
+			trade6_7NUD = AddNumber(tradeGrpBox, null, 418, 168, 127, -128, captionWidth: 0, width: 52);
+			trade6_8NUD = AddNumber(tradeGrpBox, null, 476, 168, 127, -128, captionWidth: 0, width: 52);
+			trade7_1NUD = AddNumber(tradeGrpBox, "Trade 7", 10, 194, captionWidth: 60, width: 52);
+			trade7_2NUD = AddNumber(tradeGrpBox, null, 128, 194, captionWidth: 0, width: 52);
+			trade7_3NUD = AddNumber(tradeGrpBox, null, 186, 194, 127, -128, captionWidth: 0, width: 52);
+			trade7_4NUD = AddNumber(tradeGrpBox, null, 244, 194, 127, -128, captionWidth: 0, width: 52);
+			trade7_5NUD = AddNumber(tradeGrpBox, null, 302, 194, 127, -128, captionWidth: 0, width: 52);
+			trade7_6NUD = AddNumber(tradeGrpBox, null, 360, 194, 127, -128, captionWidth: 0, width: 52);
+			trade7_7NUD = AddNumber(tradeGrpBox, null, 418, 194, 127, -128, captionWidth: 0, width: 52);
+			trade7_8NUD = AddNumber(tradeGrpBox, null, 476, 194, 127, -128, captionWidth: 0, width: 52);
+			trade8_1NUD = AddNumber(tradeGrpBox, "Trade 8", 10, 220, captionWidth: 60, width: 52);
+			trade8_2NUD = AddNumber(tradeGrpBox, null, 128, 220, captionWidth: 0, width: 52);
+			trade8_3NUD = AddNumber(tradeGrpBox, null, 186, 220, 127, -128, captionWidth: 0, width: 52);
+			trade8_4NUD = AddNumber(tradeGrpBox, null, 244, 220, 127, -128, captionWidth: 0, width: 52);
+			trade8_5NUD = AddNumber(tradeGrpBox, null, 302, 220, 127, -128, captionWidth: 0, width: 52);
+			trade8_6NUD = AddNumber(tradeGrpBox, null, 360, 220, 127, -128, captionWidth: 0, width: 52);
+			trade8_7NUD = AddNumber(tradeGrpBox, null, 418, 220, 127, -128, captionWidth: 0, width: 52);
+			trade8_8NUD = AddNumber(tradeGrpBox, null, 476, 220, 127, -128, captionWidth: 0, width: 52);
+			stamp1_1NUD = AddNumber(stampsGrpBox, "Stamp 1", 10, 38, captionWidth: 60, width: 52);
+			stamp1_2NUD = AddNumber(stampsGrpBox, null, 128, 38, captionWidth: 0, width: 52);
+			stamp1_3NUD = AddNumber(stampsGrpBox, null, 186, 38, captionWidth: 0, width: 52);
+			stamp2_1NUD = AddNumber(stampsGrpBox, "Stamp 2", 10, 64, captionWidth: 60, width: 52);
+			stamp2_2NUD = AddNumber(stampsGrpBox, null, 128, 64, captionWidth: 0, width: 52);
+			stamp2_3NUD = AddNumber(stampsGrpBox, null, 186, 64, captionWidth: 0, width: 52);
+			stamp3_1NUD = AddNumber(stampsGrpBox, "Stamp 3", 10, 90, captionWidth: 60, width: 52);
+			stamp3_2NUD = AddNumber(stampsGrpBox, null, 128, 90, captionWidth: 0, width: 52);
+			stamp3_3NUD = AddNumber(stampsGrpBox, null, 186, 90, captionWidth: 0, width: 52);
+			stamp4_1NUD = AddNumber(stampsGrpBox, "Stamp 4", 10, 116, captionWidth: 60, width: 52);
+			stamp4_2NUD = AddNumber(stampsGrpBox, null, 128, 116, captionWidth: 0, width: 52);
+			stamp4_3NUD = AddNumber(stampsGrpBox, null, 186, 116, captionWidth: 0, width: 52);
+			stamp5_1NUD = AddNumber(stampsGrpBox, "Stamp 5", 10, 142, captionWidth: 60, width: 52);
+			stamp5_2NUD = AddNumber(stampsGrpBox, null, 128, 142, captionWidth: 0, width: 52);
+			stamp5_3NUD = AddNumber(stampsGrpBox, null, 186, 142, captionWidth: 0, width: 52);
+			stamp6_1NUD = AddNumber(stampsGrpBox, "Stamp 6", 10, 168, captionWidth: 60, width: 52);
+			stamp6_2NUD = AddNumber(stampsGrpBox, null, 128, 168, captionWidth: 0, width: 52);
+			stamp6_3NUD = AddNumber(stampsGrpBox, null, 186, 168, captionWidth: 0, width: 52);
+			stamp7_1NUD = AddNumber(stampsGrpBox, "Stamp 7", 10, 194, captionWidth: 60, width: 52);
+			stamp7_2NUD = AddNumber(stampsGrpBox, null, 128, 194, captionWidth: 0, width: 52);
+			stamp7_3NUD = AddNumber(stampsGrpBox, null, 186, 194, captionWidth: 0, width: 52);
+			stamp8_1NUD = AddNumber(stampsGrpBox, "Stamp 8", 10, 220, captionWidth: 60, width: 52);
+			stamp8_2NUD = AddNumber(stampsGrpBox, null, 128, 220, captionWidth: 0, width: 52);
+			stamp8_3NUD = AddNumber(stampsGrpBox, null, 186, 220, captionWidth: 0, width: 52);
+			stampsGrpBox.Enabled = false;
+			manilloInfoBtn = AddButton(tabPage9, "Manillo info", 810, 10, 160, manilloInfoBtn_Click);
+			listFishHexBtn = AddButton(tabPage9, "Fish values", 810, 40, 160, listFishHexBtn_Click);
+			manilloItemListBtn = AddButton(tabPage9, "Items", 810, 70, 160, shopItemListBtn_Click);
+			manilloWeaponListBtn = AddButton(tabPage9, "Weapons", 810, 100, 160, shopWeaponListBtn_Click);
+			manilloArmorListBtn = AddButton(tabPage9, "Armor", 810, 130, 160, shopArmorListBtn_Click);
+			manilloAccListBtn = AddButton(tabPage9, "Accessories", 810, 160, 160, shopAccListBtn_Click);
+
+			// Magic
+			tabPage10 = AddPage("Magic");
+			groupBox23 = AddGroup(tabPage10, "Spell", 5, 5, 230, 470);
+			nameMagicTxtBox = AddText(groupBox23, null, 10, 20, 210, 0);
+			magicRTB = AddList(groupBox23, 10, 47, 210, 300, magicRTB_Click, "000 Spell\n001 Spell\n002 Spell\n003 Spell");
+			magicSearch1NUD = AddNumber(groupBox23, "Search 1", 10, 357, 9999);
+			magicSearch2NUD = AddNumber(groupBox23, "Search 2", 10, 383, 9999);
+			magicSearch3NUD = AddNumber(groupBox23, "Search 3", 10, 409, 9999);
+			magicSearch4MultiplierNUD = AddNumber(groupBox23, "Index", 10, 435, 9999);
+			groupBox24 = AddGroup(tabPage10, "Spell stats", 240, 5, 250, 145);
+			magic1PowerNUD = AddNumber(groupBox24, "Power", 10, 20);
+			magic2APNUD = AddNumber(groupBox24, "AP", 10, 46);
+			isoAddrMagicTxtBox = AddText(groupBox24, "ROM address", 10, 76, 90, 80);
+			magicInfoBtn = AddButton(groupBox24, "Magic info", 10, 106, 150, magicInfoBtn_Click);
+
+			weapon3hitsNUD.ValueChanged += weapon3hitsNUD_ValueChanged;
+			dragonEvolve1NUD.ValueChanged += dragonEvolve1NUD_ValueChanged;
+			dragonEvolve2NUD.ValueChanged += dragonEvolve2NUD_ValueChanged;
+			dragonEvolve3NUD.ValueChanged += dragonEvolve3NUD_ValueChanged;
+			dragonEvolve4NUD.ValueChanged += dragonEvolve4NUD_ValueChanged;
+			dragonMutant1NUD.ValueChanged += dragonMutant1NUD_ValueChanged;
+			dragonMutant2NUD.ValueChanged += dragonMutant2NUD_ValueChanged;
+			dragonMutant3NUD.ValueChanged += dragonMutant3NUD_ValueChanged;
+			dragonMutant4NUD.ValueChanged += dragonMutant4NUD_ValueChanged;
+			dragonMutant5NUD.ValueChanged += dragonMutant5NUD_ValueChanged;
+			fishAvailable1NUD.ValueChanged += fishAvailable1NUD_ValueChanged;
+			fishAvailable2NUD.ValueChanged += fishAvailable2NUD_ValueChanged;
+			fishAvailable3NUD.ValueChanged += fishAvailable3NUD_ValueChanged;
+			fishAvailable4NUD.ValueChanged += fishAvailable4NUD_ValueChanged;
+			fishAvailable5NUD.ValueChanged += fishAvailable5NUD_ValueChanged;
+			fishAvailable6NUD.ValueChanged += fishAvailable6NUD_ValueChanged;
+			fishAvailable7NUD.ValueChanged += fishAvailable7NUD_ValueChanged;
+			fishAvailable8NUD.ValueChanged += fishAvailable8NUD_ValueChanged;
+			fishAvailable9NUD.ValueChanged += fishAvailable9NUD_ValueChanged;
+			fishAvailable10NUD.ValueChanged += fishAvailable10NUD_ValueChanged;
+			fishAvailable11NUD.ValueChanged += fishAvailable11NUD_ValueChanged;
+			fishAvailable12NUD.ValueChanged += fishAvailable12NUD_ValueChanged;
+			fishAvailable13NUD.ValueChanged += fishAvailable13NUD_ValueChanged;
+			fishAvailable14NUD.ValueChanged += fishAvailable14NUD_ValueChanged;
+			fishAvailable15NUD.ValueChanged += fishAvailable15NUD_ValueChanged;
+			fishAvailable16NUD.ValueChanged += fishAvailable16NUD_ValueChanged;
+			fishAvailable17NUD.ValueChanged += fishAvailable17NUD_ValueChanged;
+			fishAvailable18NUD.ValueChanged += fishAvailable18NUD_ValueChanged;
+			fishAvailable19NUD.ValueChanged += fishAvailable19NUD_ValueChanged;
+			fishAvailable20NUD.ValueChanged += fishAvailable20NUD_ValueChanged;
+			fishAvailable21NUD.ValueChanged += fishAvailable21NUD_ValueChanged;
+			fishAvailable22NUD.ValueChanged += fishAvailable22NUD_ValueChanged;
+			fishAvailable23NUD.ValueChanged += fishAvailable23NUD_ValueChanged;
+			fishAvailable24NUD.ValueChanged += fishAvailable24NUD_ValueChanged;
+			fishAvailable25NUD.ValueChanged += fishAvailable25NUD_ValueChanged;
+			fishAvailable26NUD.ValueChanged += fishAvailable26NUD_ValueChanged;
+			fishAvailable27NUD.ValueChanged += fishAvailable27NUD_ValueChanged;
+			fishAvailable28NUD.ValueChanged += fishAvailable28NUD_ValueChanged;
+			fishAvailable29NUD.ValueChanged += fishAvailable29NUD_ValueChanged;
+			fishAvailable30NUD.ValueChanged += fishAvailable30NUD_ValueChanged;
+
+			ClientSize = new Size(1000, 720);
+			Text = "ROM Editor";
+			ResumeLayout(false);
+		}
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		/// <summary>
+		/// Adds the control to the parent at (x, y), after a caption captionWidth pixels wide. A
+		/// captionWidth of 0 adds no caption.
+		/// </summary>
+		private T AddControl<T>(Control parent, T control, string caption, int x, int y, int width, int captionWidth) where T : Control
+		{
+			if (captionWidth > 0)
+				parent.Controls.Add(new Label { Text = caption, Location = new Point(x, y + 3), Size = new Size(captionWidth - 3, 15) });
+			control.Location = new Point(x + captionWidth, y);
+			control.Width = width;
+			parent.Controls.Add(control);
+			return control;
+		}
+
+		private NumericUpDown AddNumber(Control parent, string caption, int x, int y, decimal maximum = 255, decimal minimum = 0, int captionWidth = 70, int width = 65)
+		{
+			return AddControl(parent, new NumericUpDown { Minimum = minimum, Maximum = maximum }, caption, x, y, width, captionWidth);
+		}
+
+		private TextBox AddText(Control parent, string caption, int x, int y, int width, int captionWidth)
+		{
+			return AddControl(parent, new TextBox(), caption, x, y, width, captionWidth);
+		}
+
+		private Button AddButton(Control parent, string text, int x, int y, int width, EventHandler click)
+		{
+			Button button = AddControl(parent, new Button { Text = text }, null, x, y, width, 0);
+			button.Click += click;
+			return button;
+		}
+
+		private RadioButton AddRadio(Control parent, string text, int x, int y, EventHandler click)
+		{
+			RadioButton radio = AddControl(parent, new RadioButton { Text = text }, null, x, y, 150, 0);
+			radio.Click += click;
+			return radio;
+		}
+
+		private CheckBox AddCheck(Control parent, string text, int x, int y, int width)
+		{
+			return AddControl(parent, new CheckBox { Text = text }, null, x, y, width, 0);
+		}
+
+		private GroupBox AddGroup(Control parent, string text, int x, int y, int width, int height)
+		{
+			return AddControl(parent, new GroupBox { Text = text, Height = height }, null, x, y, width, 0);
+		}
+
+		private TabPage AddPage(string text)
+		{
+			TabPage page = new TabPage(text);
+			tabControl1.TabPages.Add(page);
+			return page;
+		}
+
+		/// <summary>
+		/// A read-only list. Its Click handler reads the line under the caret.
+		/// </summary>
+		private RichTextBox AddList(Control parent, int x, int y, int width, int height, EventHandler click, string lines)
+		{
+			RichTextBox list = AddControl(parent, new RichTextBox { ReadOnly = true, HideSelection = false, WordWrap = false, Height = height, Text = lines }, null, x, y, width, 0);
+			list.Click += click;
+			return list;
+		}
+
+		/// <summary>
+		/// A drop-type choice. The order of the items is the type byte, 0 to 3.
+		/// </summary>
+		private ComboBox AddChoice(Control parent, int x, int y, EventHandler selectionChangeCommitted)
+		{
+			ComboBox choice = AddControl(parent, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, null, x, y, 70, 0);
+			choice.Items.AddRange(new object[] { "Item", "Wpn", "Armr", "Acc" });
+			choice.SelectionChangeCommitted += selectionChangeCommitted;
+			return choice;
+		}
 	}
 }

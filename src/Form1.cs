@@ -50,19 +50,21 @@ namespace Breath_of_Fire_4_Editor
             // does not survive when the new file matches the other region or neither.
             regionUSAchkBox.Checked = false;
             regionEuChkBox.Checked = false;
+            // Fou-Lu is reset with the region boxes, so only a USA image turns it on again.
+            char7FouLuRadioBtn.Enabled = false;
            
                 // The image is opened for reading only, and the reader is disposed when the block
-                // ends. A file shorter than 0xCAF6 bytes makes ReadUInt32 throw
-                // EndOfStreamException, which this method does not catch.
+                // ends. A file shorter than 0xCAF6 bytes has no region text, so it reads as 0 and
+                // takes the branch for an image that is not recognised.
                 using (BinaryReader fs = new BinaryReader(File.OpenRead(ofd.FileName)))
                 {
                     fs.BaseStream.Position = 0xCAF2;
-                uint region_USA = ReverseBytes32(fs.ReadUInt32());
+                uint region_USA = fs.BaseStream.Length < 0xCAF6 ? 0 : ReverseBytes32(fs.ReadUInt32());
                 // Both reads take the same four bytes at 0xCAF2, so both values are equal. The USA
                 // and European checks test one signature against two different strings, and at
                 // most one of them can match.
                 fs.BaseStream.Position = 0xCAF2;
-                uint region_Euro = ReverseBytes32(fs.ReadUInt32());
+                uint region_Euro = fs.BaseStream.Length < 0xCAF6 ? 0 : ReverseBytes32(fs.ReadUInt32());
 
                 if (region_USA == 0x332E3234 || region_Euro == 0x352E3532)//"3.24" or "5.52"
                 {
@@ -216,5 +218,145 @@ namespace Breath_of_Fire_4_Editor
 
 
 
+        /// <summary>
+        /// Returns the first index at or after start where pattern occurs in data, or -1 when it
+        /// does not occur there.
+        /// </summary>
+        private int PatternAt(byte[] data, byte[] pattern, int start)
+        {
+            for (int i = start; i <= data.Length - pattern.Length; i++)
+            {
+                int matched = 0;
+                while (matched < pattern.Length && data[i + matched] == pattern[matched])
+                    matched++;
+                if (matched == pattern.Length)
+                    return i;
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// Swaps the four bytes, so the text "3.24", read little-endian, gives 0x332E3234.
+        /// </summary>
+        private uint ReverseBytes32(uint value)
+        {
+            return (value & 0x000000FF) << 24 | (value & 0x0000FF00) << 8 | (value & 0x00FF0000) >> 8 | (value & 0xFF000000) >> 24;
+        }
+
+        private void searchCharBtn_Click(object sender, EventArgs e)
+        {
+            if (string.IsNullOrEmpty(textBox1.Text))
+            {
+                MessageBox.Show("Open your Breath of Fire 4 ROM first", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            // The checked character's name is the start of its record.
+            byte[] charPattern = null;
+            if (char1RyuRadioBtn.Checked) { charPattern = charPattern1; }
+            if (char2NinaRadioBtn.Checked) { charPattern = charPattern2; }
+            if (char3CrayRadioBtn.Checked) { charPattern = charPattern3; }
+            if (char4SciasRadioBtn.Checked) { charPattern = charPattern4; }
+            if (char5UrsulaRadioBtn.Checked) { charPattern = charPattern5; }
+            if (char6ErshinRadioBtn.Checked) { charPattern = charPattern6; }
+            if (char7FouLuRadioBtn.Checked) { charPattern = charPattern7; }
+            if (charPattern == null)
+            {
+                MessageBox.Show("Pick a character first, then click the Search button.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            isoAddress3TxtBox.Text = "";
+            using (BinaryReader br = new BinaryReader(File.OpenRead(ofd.FileName)))
+            {
+                Cursor.Current = Cursors.WaitCursor;
+                byte[] bytes = File.ReadAllBytes(ofd.FileName);
+                int found = PatternAt(bytes, charPattern, 0);
+                Cursor.Current = Cursors.Default;
+                if (found < 0)
+                {
+                    MessageBox.Show("Didn't find a match.  You can try a different character if you want.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+
+                // Every field is read from the first of its two copies, at the offsets where
+                // Patch1_Click writes it.
+                br.BaseStream.Position = found + 12;
+                charStat1ExpNUD.Value = br.ReadUInt32();
+                br.BaseStream.Position = found + 56;
+                charStat3HPNUD.Value = br.ReadUInt16();
+                br.BaseStream.Position = found + 60;
+                charStat4APNUD.Value = br.ReadUInt16();
+                br.BaseStream.Position = found + 64;
+                charStat2CPNUD.Value = br.ReadByte();
+
+                // Pwr, Def, Agl and Int sit at +66 to +72, and the 18 resistance and rate bytes
+                // follow them straight on from +74.
+                br.BaseStream.Position = found + 66;
+                charStat5PwrNUD.Value = br.ReadUInt16();
+                charStat6DefNUD.Value = br.ReadUInt16();
+                charStat7AglNUD.Value = br.ReadUInt16();
+                charStat8IntNUD.Value = br.ReadUInt16();
+                charStat9PhysResNUD.Value = br.ReadByte();
+                charStat10RangeResNUD.Value = br.ReadByte();
+                charStat11MagicResNUD.Value = br.ReadByte();
+                charStat12BreathResNUD.Value = br.ReadByte();
+                charStat13FireResNUD.Value = br.ReadByte();
+                charStat14WindResNUD.Value = br.ReadByte();
+                charStat15WaterResNUD.Value = br.ReadByte();
+                charStat16EarthResNUD.Value = br.ReadByte();
+                charStat17HolyResNUD.Value = br.ReadByte();
+                charStat18MindResNUD.Value = br.ReadByte();
+                charStat19StatusResNUD.Value = br.ReadByte();
+                charStat20DeathResNUD.Value = br.ReadByte();
+                charStat21LearnNUD.Value = br.ReadByte();
+                charStat22CounterNUD.Value = br.ReadByte();
+                charStat23CriticalNUD.Value = br.ReadByte();
+                charStat24DodgeNUD.Value = br.ReadByte();
+                charStat25AlertNUD.Value = br.ReadByte();
+                charStat26AccuracyNUD.Value = br.ReadByte();
+
+                br.BaseStream.Position = found + 128;
+                charStat27WeaponNUD.Value = br.ReadByte();
+                charStat28ArmorNUD.Value = br.ReadByte();
+                charStat29AccNUD.Value = br.ReadByte();
+                br.BaseStream.Position = found + 132;
+                charStat30MasterNUD.Value = br.ReadByte();
+
+                br.BaseStream.Position = found + 30;
+                charStat31Magic1NUD.Value = br.ReadByte();
+                charStat32Magic2NUD.Value = br.ReadByte();
+                charStat33Magic3NUD.Value = br.ReadByte();
+                charStat34Magic4NUD.Value = br.ReadByte();
+                charStat35Magic5NUD.Value = br.ReadByte();
+                charStat36Magic6NUD.Value = br.ReadByte();
+                charStat37Magic7NUD.Value = br.ReadByte();
+                charStat38Magic8NUD.Value = br.ReadByte();
+
+                br.BaseStream.Position = found + 46;
+                charStat39Skill1NUD.Value = br.ReadByte();
+                charStat40Skill2NUD.Value = br.ReadByte();
+                charStat41Skill3NUD.Value = br.ReadByte();
+                charStat42Skill4NUD.Value = br.ReadByte();
+
+                isoAddress3TxtBox.Text = found.ToString("X8");
+                MessageBox.Show("Found a match so you can now edit your character's stats.\n\nDon't forget to click the Patch button for each character you edit.", "Important!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+
+        private void charStatInfoBtn_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show("Pick a character and click the Search button.  The editor will search your ROM for that character's starting stats, and the ROM address will be shown when it finds a match." +
+                "\n\nEach stat is stored twice in the ROM.  You only need to edit it once, since the Patch button writes both copies." +
+                "\n\nUse the hex list buttons to find the hex ID numbers for weapons, armor, accessories, magic/skills and masters." +
+                "\n\nDon't forget to click the 'Patch' button for each character that you edit.", "Character stat info...");
+        }
+
+        private void listHexMastersBtn_Click(object sender, EventArgs e)
+        {
+            // Each master's value is its number in the Masters page list, shown in hex.
+            string masters = string.Join("\n", masterRTB.Lines.Where(line => line.Length > 3).Select(line => line.Substring(3) + " = " + int.Parse(line.Substring(0, 2)).ToString("X2")));
+            MessageBox.Show("Enter one of these values as the character's Master.\n\nList of master values:\n\n" + masters, "Master values...");
+        }
     }
 }
