@@ -851,6 +851,7 @@ namespace Breath_of_Fire_4_Editor {
 		private System.Windows.Forms.NumericUpDown dragonBoost6NUD;
 		private System.Windows.Forms.Label label307;
 		private System.Windows.Forms.NumericUpDown dragonBoost5NUD;
+
 		/// <summary>
 		/// Required method for Designer support. Each control is created, captioned, placed and
 		/// wired by one call to the helpers below it.
