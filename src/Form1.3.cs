@@ -521,73 +521,8 @@ namespace Breath_of_Fire_4_Editor
                         // 0x2000 and hit points read from 0x2028. The address shown below is this
                         // adjusted start, not the match itself.
                         found = found - 6;
-                        // From here on, found is the record start, so these offsets are the same
-                        // as in the name search.
-                        br.BaseStream.Position = found + 40;
-                        enemyStat1HPNUD.Value = br.ReadUInt32();
-
-                        br.BaseStream.Position = found + 44;
-                        enemyStat2APNUD.Value = br.ReadUInt16();
-
-                        br.BaseStream.Position = found + 48;
-                        enemyStat3PwrNUD.Value = br.ReadUInt16();
-
-                        br.BaseStream.Position = found + 50;
-                        enemyStat4DefNUD.Value = br.ReadUInt16();
-
-                        br.BaseStream.Position = found + 52;
-                        enemyStat5AglNUD.Value = br.ReadUInt16();
-
-                        br.BaseStream.Position = found + 54;
-                        enemyStat6IntNUD.Value = br.ReadUInt16();
-
-                        br.BaseStream.Position = found + 57;
-                        enemyStat7Drop1typeNUD.Value = br.ReadByte();
-
-                        if (enemyStat7Drop1typeNUD.Value == 0) { enemyStat7Drop1typeComboBox.Text = "Item"; }
-                        if (enemyStat7Drop1typeNUD.Value == 1) { enemyStat7Drop1typeComboBox.Text = "Wpn"; }
-                        if (enemyStat7Drop1typeNUD.Value == 2) { enemyStat7Drop1typeComboBox.Text = "Armr"; }
-                        if (enemyStat7Drop1typeNUD.Value == 3) { enemyStat7Drop1typeComboBox.Text = "Acc"; }
-
-                        br.BaseStream.Position = found + 56;
-                        enemyStat7Drop1NUD.Value = br.ReadByte();
-
-                        br.BaseStream.Position = found + 58;
-                        enemyStat8DropRate1NUD.Value = br.ReadByte();
-
-                        br.BaseStream.Position = found + 61;
-                        enemyStat9Drop2typeNUD.Value = br.ReadByte();
-
-                        if (enemyStat9Drop2typeNUD.Value == 0) { enemyStat9Drop2typeComboBox.Text = "Item"; }
-                        if (enemyStat9Drop2typeNUD.Value == 1) { enemyStat9Drop2typeComboBox.Text = "Wpn"; }
-                        if (enemyStat9Drop2typeNUD.Value == 2) { enemyStat9Drop2typeComboBox.Text = "Armr"; }
-                        if (enemyStat9Drop2typeNUD.Value == 3) { enemyStat9Drop2typeComboBox.Text = "Acc"; }
-
-                        br.BaseStream.Position = found + 60;
-                        enemyStat9Drop2NUD.Value = br.ReadByte();
-
-                        br.BaseStream.Position = found + 62;
-                        enemyStat10DropRate2NUD.Value = br.ReadByte();
-
-                        br.BaseStream.Position = found + 16;
-                        enemyStat11ZennyNUD.Value = br.ReadUInt16();
-
-                        br.BaseStream.Position = found + 18;
-                        enemyStat12ExpNUD.Value = br.ReadUInt16();
-
-                        br.BaseStream.Position = found + 192;
-                        enemyStat13PhysResNUD.Value = br.ReadByte();
-                        enemyStat14RangeResNUD.Value = br.ReadByte();
-                        enemyStat15MagicResNUD.Value = br.ReadByte();
-                        enemyStat16BreathResNUD.Value = br.ReadByte();
-                        enemyStat17FireResNUD.Value = br.ReadByte();
-                        enemyStat18WindResNUD.Value = br.ReadByte();
-                        enemyStat19WaterResNUD.Value = br.ReadByte();
-                        enemyStat20EarthResNUD.Value = br.ReadByte();
-                        enemyStat21HolyResNUD.Value = br.ReadByte();
-                        enemyStat22MindResNUD.Value = br.ReadByte();
-                        enemyStat23StatusResNUD.Value = br.ReadByte();
-                        enemyStat24DeathResNUD.Value = br.ReadByte();
+                        // From here on, found is the record start, so the name search's reads apply.
+                        ReadEnemyStats(br, found);
 
                         // Label certain bosses.
                         if (nameEnemyTxtBox.Text == "Kahn.....07") { enemyLabel.Text = "(1)"; }
