@@ -121,11 +121,11 @@ namespace Breath_of_Fire_4_Editor
                     address = Convert.ToUInt32(isoAddress3TxtBox.Text, 16);
 
                     writer.BaseStream.Position = address + 12;
-                    // A ulong takes 8 little-endian bytes, here offsets 12 to 19. Casting a
+                    // A uint takes 4 little-endian bytes, here offsets 12 to 15. Casting a
                     // decimal to an integer type drops any fraction and throws OverflowException
                     // if the value does not fit. That holds for every cast from a control's Value
                     // in this method.
-                    writer.Write((ulong)charStat1ExpNUD.Value);
+                    writer.Write((uint)charStat1ExpNUD.Value);
 
                     // Each stat is stored twice, 36 bytes apart. For example, HP goes to offset 56
                     // and again to 56 + 36 = 92. Both copies must be written or they will
@@ -292,12 +292,9 @@ namespace Breath_of_Fire_4_Editor
                                 }
                             }
 
-                            // The HP write covers 8 bytes, offsets 40 to 47. AP at 44 must be
-                            // written after it, or HP's upper bytes would overwrite AP. Offsets 46
-                            // and 47 receive bits 48 to 63 of HP, which are zero for any HP below
-                            // 2^48.
+                            // The HP write covers 4 bytes, offsets 40 to 43, just before AP at 44.
                             writer.BaseStream.Position = address + 40;
-                            writer.Write((ulong)enemyStat1HPNUD.Value);
+                            writer.Write((uint)enemyStat1HPNUD.Value);
 
                             writer.BaseStream.Position = address + 44;
                             writer.Write((ushort)enemyStat2APNUD.Value);
@@ -390,7 +387,7 @@ namespace Breath_of_Fire_4_Editor
                             }
 
                             writer.BaseStream.Position = address + 40;
-                            writer.Write((ulong)enemyStat1HPNUD.Value);
+                            writer.Write((uint)enemyStat1HPNUD.Value);
 
                             writer.BaseStream.Position = address + 44;
                             writer.Write((ushort)enemyStat2APNUD.Value);
@@ -461,7 +458,7 @@ namespace Breath_of_Fire_4_Editor
                         address = Convert.ToInt32(isoAddress4TxtBox.Text, 16);
 
                         writer.BaseStream.Position = address + 40;
-                        writer.Write((ulong)enemyStat1HPNUD.Value);
+                        writer.Write((uint)enemyStat1HPNUD.Value);
 
                         writer.BaseStream.Position = address + 44;
                         writer.Write((ushort)enemyStat2APNUD.Value);

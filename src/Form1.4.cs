@@ -106,6 +106,7 @@ namespace Breath_of_Fire_4_Editor
                     this.weapon2weightNUD.Value = br.ReadByte();
                     br.BaseStream.Position = idx + 7;
                     this.weapon3hitsNUD.Value = br.ReadByte();
+                    weapon3hitsNUD_ValueChanged(weapon3hitsNUD, EventArgs.Empty);
                     br.BaseStream.Position = idx + 12;
                     this.weapon4costNUD.Value = br.ReadUInt16();
                     br.BaseStream.Position = idx + 4;

@@ -27,6 +27,7 @@ namespace EditorTests
                 byte[] image = Image.New();
                 Plant(image, 0x1000, "Ryu", 300);
                 Plant(image, 0x2000, "Nina", 250);
+                Image.Put(image, 0x2000 + 16, 0x5A);
                 string path = editor.Open(image);
 
                 editor.Click("char2NinaRadioBtn");
@@ -44,6 +45,7 @@ namespace EditorTests
                 byte[] patched = File.ReadAllBytes(path);
                 Assert.Equal(999, Image.Get16(patched, 0x2000 + 56));
                 Assert.Equal(999, Image.Get16(patched, 0x2000 + 92));
+                Assert.Equal(0x5A, patched[0x2000 + 16]);
                 Assert.Equal(300, Image.Get16(patched, 0x1000 + 56));
             }
         }

@@ -7,12 +7,13 @@ namespace EditorTests
 {
     public class EnemyTests
     {
-        /// <summary>Plants an enemy record: its search bytes, HP, drop types and Death res.</summary>
+        /// <summary>Plants an enemy record: its search bytes, HP, a byte the page does not show (+46), drop types and Death res.</summary>
         static void Plant(byte[] image, int at, string name, byte number, int hp)
         {
             Image.Put(image, at, Encoding.ASCII.GetBytes(name));
             Image.Put(image, at + 8, number);
             Image.Put16(image, at + 40, hp);
+            Image.Put(image, at + 46, 0x5A);
             Image.Put(image, at + 57, 2);
             Image.Put(image, at + 61, 3);
             Image.Put(image, at + 203, 9);
@@ -52,6 +53,7 @@ namespace EditorTests
                 {
                     Assert.Equal(6000, Image.Get16(patched, record + 40));
                     Assert.Equal(1, patched[record + 57]);
+                    Assert.Equal(0x5A, patched[record + 46]);
                 }
             }
         }
@@ -78,11 +80,14 @@ namespace EditorTests
                 byte[] image = Image.New();
                 Image.Put(image, 0x2006, 0, 0, 45, 0, 0, 0, 0, 4);
                 Image.Put16(image, 0x2000 + 40, 1234);
-                editor.Open(image);
+                Image.Put(image, 0x2000 + 46, 0x5A);
+                string path = editor.Open(image);
                 editor.Click("enemy3RadioBtn");
                 editor.ClickLine("enemy3RTB", 1);
                 Assert.Equal("00002000", editor.Text("isoAddress4TxtBox"));
                 Assert.Equal(1234, editor.Number("enemyStat1HPNUD").Value);
+                editor.PatchInPlace();
+                Assert.Equal(0x5A, File.ReadAllBytes(path)[0x2000 + 46]);
             }
         }
 
@@ -105,6 +110,7 @@ namespace EditorTests
                 byte[] patched = File.ReadAllBytes(path);
                 Assert.Equal(800, Image.Get16(patched, 0x1000 + 40));
                 Assert.Equal(800, Image.Get16(patched, 0x4000 + 40));
+                Assert.Equal(0x5A, patched[0x1000 + 46]);
                 Assert.Equal(10, Image.Get16(patched, 0x2000 + 40));
 
                 editor.Click("enemy2RadioBtn");

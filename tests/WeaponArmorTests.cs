@@ -22,6 +22,7 @@ namespace EditorTests
                 byte[] image = ImageWithItems();
                 int weapon = Items + 1260 + 2 * 14;
                 Image.Put(image, weapon + 4, 3, 0, 12, 0x23);
+                Image.Put(image, weapon + 2 * 14 + 7, 0x23);
                 Image.Put16(image, weapon + 8, 120);
                 Image.Put16(image, weapon + 12, 500);
                 string path = editor.Open(image);
@@ -41,6 +42,12 @@ namespace EditorTests
                 byte[] patched = File.ReadAllBytes(path);
                 Assert.Equal(0x43, patched[weapon + 7]);
                 Assert.Equal(130, Image.Get16(patched, weapon + 8));
+
+                // Weapon 04 has the same hits byte: its digits are shown again, not the edited ones.
+                editor.ClickLine("weaponRTB", 4);
+                Assert.Equal(2, editor.Number("hitsDigit1NUD").Value);
+                editor.PatchInPlace();
+                Assert.Equal(0x23, File.ReadAllBytes(path)[weapon + 2 * 14 + 7]);
             }
         }
 
