@@ -901,6 +901,7 @@ namespace Breath_of_Fire_4_Editor {
 			charStat28ArmorNUD = AddNumber(groupBox2, "Armor", 10, 46);
 			charStat29AccNUD = AddNumber(groupBox2, "Accessory", 10, 72);
 			charStat30MasterNUD = AddNumber(groupBox2, "Master", 10, 98);
+			charStat27WeaponNUD.Hexadecimal = charStat28ArmorNUD.Hexadecimal = charStat29AccNUD.Hexadecimal = charStat30MasterNUD.Hexadecimal = true;
 			groupBox1 = AddGroup(tabPage1, "Resistances and rates", 405, 5, 330, 260);
 			charStat9PhysResNUD = AddNumber(groupBox1, "Phys res", 10, 20, captionWidth: 85);
 			charStat10RangeResNUD = AddNumber(groupBox1, "Range res", 10, 46, captionWidth: 85);
@@ -933,6 +934,7 @@ namespace Breath_of_Fire_4_Editor {
 			charStat40Skill2NUD = AddNumber(groupBox3, "Skill 2", 170, 46, captionWidth: 85);
 			charStat41Skill3NUD = AddNumber(groupBox3, "Skill 3", 170, 72, captionWidth: 85);
 			charStat42Skill4NUD = AddNumber(groupBox3, "Skill 4", 170, 98, captionWidth: 85);
+			charStat31Magic1NUD.Hexadecimal = charStat32Magic2NUD.Hexadecimal = charStat33Magic3NUD.Hexadecimal = charStat34Magic4NUD.Hexadecimal = charStat35Magic5NUD.Hexadecimal = charStat36Magic6NUD.Hexadecimal = charStat37Magic7NUD.Hexadecimal = charStat38Magic8NUD.Hexadecimal = charStat39Skill1NUD.Hexadecimal = charStat40Skill2NUD.Hexadecimal = charStat41Skill3NUD.Hexadecimal = charStat42Skill4NUD.Hexadecimal = true;
 			groupBox4 = AddGroup(tabPage1, "Hex lists", 740, 5, 200, 205);
 			listHexWeaponsBtn = AddButton(groupBox4, "Weapons", 10, 20, 180, weaponHexListBtn_Click);
 			listHexArmorBtn = AddButton(groupBox4, "Armor", 10, 50, 180, armorHexListBtn_Click);
@@ -985,6 +987,7 @@ namespace Breath_of_Fire_4_Editor {
 			enemyStat9Drop2NUD = AddNumber(groupBox25, "Drop 2", 200, 98, captionWidth: 85);
 			enemyStat9Drop2typeNUD = AddNumber(groupBox25, "Drop 2 type", 200, 124, captionWidth: 85);
 			enemyStat10DropRate2NUD = AddNumber(groupBox25, "Drop rate 2", 200, 150, captionWidth: 85);
+			enemyStat7Drop1NUD.Hexadecimal = enemyStat9Drop2NUD.Hexadecimal = true;
 			enemyStat7Drop1typeComboBox = AddChoice(groupBox25, 355, 46, enemyStat7Drop1typeComboBox_SelectionChangeCommitted);
 			enemyStat9Drop2typeComboBox = AddChoice(groupBox25, 355, 124, enemyStat9Drop2typeComboBox_SelectionChangeCommitted);
 			enemyStat13PhysResNUD = AddNumber(groupBox25, "Phys res", 450, 20, captionWidth: 85);
@@ -1063,6 +1066,7 @@ namespace Breath_of_Fire_4_Editor {
 			masterSkill2NUD = AddNumber(master2Grpbox, "2nd skill", 10, 46);
 			masterSkill3NUD = AddNumber(master2Grpbox, "3rd skill", 10, 72);
 			masterSkill4NUD = AddNumber(master2Grpbox, "4th skill", 10, 98);
+			masterSkill1NUD.Hexadecimal = masterSkill2NUD.Hexadecimal = masterSkill3NUD.Hexadecimal = masterSkill4NUD.Hexadecimal = true;
 			isoAddressMasterSkillTxtBox = AddText(master2Grpbox, "ROM address", 10, 128, 90, 80);
 			masterSkillListBtn = AddButton(master2Grpbox, "Skill list", 10, 160, 130, masterSkillListBtn_Click);
 			masterAccListBtn = AddButton(master2Grpbox, "Accessory list", 150, 160, 130, masterAccListBtn_Click);
@@ -1086,6 +1090,7 @@ namespace Breath_of_Fire_4_Editor {
 			dragonAbility6NUD = AddNumber(groupBox13, "Ability 6", 10, 150);
 			dragonAbility7NUD = AddNumber(groupBox13, "Ability 7", 10, 176);
 			dragonAbility8NUD = AddNumber(groupBox13, "Ability 8", 10, 202);
+			dragonAbility1NUD.Hexadecimal = dragonAbility2NUD.Hexadecimal = dragonAbility3NUD.Hexadecimal = dragonAbility4NUD.Hexadecimal = dragonAbility5NUD.Hexadecimal = dragonAbility6NUD.Hexadecimal = dragonAbility7NUD.Hexadecimal = dragonAbility8NUD.Hexadecimal = true;
 			isoAddrDragonAbilityTxtBox = AddText(groupBox13, "ROM address", 10, 232, 90, 80);
 			dragonMagicListBtn = AddButton(groupBox13, "See list of ability/Magic", 10, 262, 200, dragonMagicListBtn_Click);
 			dragonInfoBtn = AddButton(groupBox13, "Dragon info", 10, 292, 200, dragonInfoBtn_Click);
@@ -1163,6 +1168,7 @@ namespace Breath_of_Fire_4_Editor {
 			shopType14NUD = AddNumber(groupBox17, "Type", 140, 388, captionWidth: 45);
 			shopItem15NUD = AddNumber(groupBox17, "Item 15", 10, 414, captionWidth: 55);
 			shopType15NUD = AddNumber(groupBox17, "Type", 140, 414, captionWidth: 45);
+			shopItem1NUD.Hexadecimal = shopItem2NUD.Hexadecimal = shopItem3NUD.Hexadecimal = shopItem4NUD.Hexadecimal = shopItem5NUD.Hexadecimal = shopItem6NUD.Hexadecimal = shopItem7NUD.Hexadecimal = shopItem8NUD.Hexadecimal = shopItem9NUD.Hexadecimal = shopItem10NUD.Hexadecimal = shopItem11NUD.Hexadecimal = shopItem12NUD.Hexadecimal = shopItem13NUD.Hexadecimal = shopItem14NUD.Hexadecimal = shopItem15NUD.Hexadecimal = true;
 			isoAddrShopTxtBox = AddText(groupBox17, "ROM address", 10, 442, 90, 80);
 			shopInfoBtn = AddButton(groupBox17, "Shop info", 260, 50, 140, shopInfoBtn_Click);
 			shopItemListBtn = AddButton(groupBox17, "Items", 260, 80, 140, shopItemListBtn_Click);
@@ -1179,6 +1185,7 @@ namespace Breath_of_Fire_4_Editor {
 			spellUrsulaRadioBtn = AddRadio(groupBox19, "Ursula", 10, 95, spellUrsulaRadioBtn_Click);
 			spellErshinRadioBtn = AddRadio(groupBox19, "Ershin", 10, 120, spellErshinRadioBtn_Click);
 			searchCharSpellsBtn = AddButton(groupBox19, "Search", 10, 150, 100, searchCharSpellsBtn_Click);
+			searchCharSpellsBtn.Visible = false;
 			groupBox19.Enabled = false;
 			groupBox18 = AddGroup(tabPage7, "Spells learned", 210, 5, 330, 475);
 			spellLearned1NUD = AddNumber(groupBox18, "Spell 1", 10, 20, captionWidth: 60);
@@ -1211,6 +1218,8 @@ namespace Breath_of_Fire_4_Editor {
 			spellLevel14NUD = AddNumber(groupBox18, "Level", 150, 358, captionWidth: 45);
 			spellLearned15NUD = AddNumber(groupBox18, "Spell 15", 10, 384, captionWidth: 60);
 			spellLevel15NUD = AddNumber(groupBox18, "Level", 150, 384, captionWidth: 45);
+			spellLearned1NUD.Hexadecimal = spellLearned2NUD.Hexadecimal = spellLearned3NUD.Hexadecimal = spellLearned4NUD.Hexadecimal = spellLearned5NUD.Hexadecimal = spellLearned6NUD.Hexadecimal = spellLearned7NUD.Hexadecimal = spellLearned8NUD.Hexadecimal = spellLearned9NUD.Hexadecimal = spellLearned10NUD.Hexadecimal = spellLearned11NUD.Hexadecimal = spellLearned12NUD.Hexadecimal = spellLearned13NUD.Hexadecimal = spellLearned14NUD.Hexadecimal = spellLearned15NUD.Hexadecimal = true;
+			foreach (NumericUpDown level in new[] { spellLevel1NUD, spellLevel2NUD, spellLevel3NUD, spellLevel4NUD, spellLevel5NUD, spellLevel6NUD, spellLevel7NUD, spellLevel8NUD, spellLevel9NUD, spellLevel10NUD, spellLevel11NUD, spellLevel12NUD, spellLevel13NUD, spellLevel14NUD, spellLevel15NUD }) { level.ReadOnly = true; level.Increment = 0; }
 			isoAddrSpellsTxtBox = AddText(groupBox18, "ROM address", 10, 414, 90, 80);
 			spellsLearnedListBtn = AddButton(groupBox18, "See list of Spell hex values", 10, 442, 190, spellsLearnedListBtn_Click);
 			spellsLearnedInfoBtn = AddButton(groupBox18, "Spells learned info", 205, 442, 115, spellsLearnedInfoBtn_Click);

@@ -44,7 +44,7 @@ namespace EditorTests
                 Assert.Equal(9, editor.Number("dragonBoost5NUD").Value);
                 Assert.Equal((Stats + 24).ToString("X8"), editor.Text("isoAddrDragonStatTxtBox"));
 
-                editor.Number("dragonAbility1NUD").Value = 0x4D;
+                editor.Type("dragonAbility1NUD", "4D");
                 editor.Number("dragonEvolve4NUD").Value = 9000;
                 editor.Number("dragonMutant5NUD").Value = 6000;
                 editor.Number("dragonBoost1NUD").Value = 70;

@@ -56,6 +56,14 @@ namespace EditorTests
 
         public string Text(string name) { return Get<Control>(name).Text; }
 
+        /// <summary>Types text into a number field, then validates it as leaving the field does.</summary>
+        public void Type(string name, string text)
+        {
+            NumericUpDown field = Number(name);
+            field.Text = text;
+            typeof(NumericUpDown).GetMethod("ValidateEditText", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(field, null);
+        }
+
         public bool Said(string start) { return Messages.Any(m => m.StartsWith(start)); }
 
         /// <summary>Writes the image to a file in the folder and opens it with the Open button.</summary>

@@ -29,6 +29,8 @@ namespace EditorTests
                 Assert.Equal(0x31, editor.Number("spellLearned1NUD").Value);
                 Assert.Equal(0x3B, editor.Number("spellLearned11NUD").Value);
                 Assert.Equal(29, editor.Number("spellLevel11NUD").Value);
+                editor.Number("spellLevel11NUD").UpButton();
+                Assert.Equal(29, editor.Number("spellLevel11NUD").Value);
 
                 editor.Number("spellLearned11NUD").Value = 0x44;
                 editor.PatchInPlace();
