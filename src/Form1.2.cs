@@ -1149,10 +1149,10 @@ namespace Breath_of_Fire_4_Editor
                             break;
                         }
 
-                        // This reuses the dragon abilities multiplier, with 16-byte entries. For
-                        // example, multiplier 2 gives match + 32, and the bytes go to match + 40
-                        // to match + 55.
-                        int x = (int)dragonSearch3MultiplierNUD.Value * 16;
+                        // This reuses the dragon abilities multiplier, with 24-byte entries. For
+                        // example, multiplier 2 gives match + 48, and the bytes go to match + 56
+                        // to match + 71.
+                        int x = (int)dragonSearch3MultiplierNUD.Value * 24;
 
                         address += x;
 

@@ -230,10 +230,10 @@ namespace Breath_of_Fire_4_Editor
                         break;
                     }
 
-                    // Stat-boost records are 16 bytes each, so entry 14 sits 14 * 16 = 224 bytes
-                    // past the match. The first 8 bytes of a record come before the boost values,
-                    // and that is why the read below begins at ctr + 8.
-                    gotoAdds = (int)(dragonSearch3MultiplierNUD.Value * 16); //get current stat's position
+                    // Stat-boost records are 24 bytes each, so entry 14 sits 14 * 24 = 336 bytes
+                    // past the match. The first 8 bytes of a record come before the 16 boost
+                    // values, and that is why the read below begins at ctr + 8.
+                    gotoAdds = (int)(dragonSearch3MultiplierNUD.Value * 24); //get current stat's position
                     ctr = ctr + gotoAdds; // add together the value of ctr and gotoAdds
 
                     // Entry 14 is refused on the European image, and only after the ability,
@@ -315,9 +315,9 @@ Note that I haven't done a playthrough yet to test the stuff on this page, but i
             {
                 // These handlers keep the thresholds strictly rising by pushing the neighbouring
                 // value 1000 away. Setting that neighbour raises its own ValueChanged event, so a
-                // single edit can ripple down the whole chain. A value pushed past a control's
-                // Minimum or Maximum makes NumericUpDown throw.
-                dragonEvolve2NUD.Value = dragonEvolve1NUD.Value + 1000;
+                // single edit can ripple down the whole chain. A pushed value stops at the
+                // control's Minimum or Maximum.
+                dragonEvolve2NUD.Value = Math.Min(dragonEvolve2NUD.Maximum, dragonEvolve1NUD.Value + 1000);
             }
         }
 
@@ -326,13 +326,12 @@ Note that I haven't done a playthrough yet to test the stuff on this page, but i
         {
             if (dragonEvolve2NUD.Value >= dragonEvolve3NUD.Value)
             {
-                dragonEvolve3NUD.Value = dragonEvolve2NUD.Value + 1000;
+                dragonEvolve3NUD.Value = Math.Min(dragonEvolve3NUD.Maximum, dragonEvolve2NUD.Value + 1000);
             }
             if (dragonEvolve2NUD.Value <= dragonEvolve1NUD.Value)
             {
-                // Lowering by 1000 can ask for a value below the control's Minimum, for example 0
-                // - 1000, and NumericUpDown throws on that.
-                dragonEvolve1NUD.Value = dragonEvolve2NUD.Value - 1000;
+                // Lowering by 1000 stops at the control's Minimum, so 0 - 1000 gives 0.
+                dragonEvolve1NUD.Value = Math.Max(dragonEvolve1NUD.Minimum, dragonEvolve2NUD.Value - 1000);
             }
         }
 
@@ -341,11 +340,11 @@ Note that I haven't done a playthrough yet to test the stuff on this page, but i
         {
             if (dragonEvolve3NUD.Value >= dragonEvolve4NUD.Value)
             {
-                dragonEvolve4NUD.Value = dragonEvolve3NUD.Value + 1000;
+                dragonEvolve4NUD.Value = Math.Min(dragonEvolve4NUD.Maximum, dragonEvolve3NUD.Value + 1000);
             }
             if (dragonEvolve3NUD.Value <= dragonEvolve2NUD.Value)
             {
-                dragonEvolve2NUD.Value = dragonEvolve3NUD.Value - 1000;
+                dragonEvolve2NUD.Value = Math.Max(dragonEvolve2NUD.Minimum, dragonEvolve3NUD.Value - 1000);
             }
         }
 
@@ -354,7 +353,7 @@ Note that I haven't done a playthrough yet to test the stuff on this page, but i
         {
             if (dragonEvolve4NUD.Value <= dragonEvolve3NUD.Value)
             {
-                dragonEvolve3NUD.Value = dragonEvolve4NUD.Value - 1000;
+                dragonEvolve3NUD.Value = Math.Max(dragonEvolve3NUD.Minimum, dragonEvolve4NUD.Value - 1000);
             }
         }
 
@@ -365,7 +364,7 @@ Note that I haven't done a playthrough yet to test the stuff on this page, but i
             {
                 // The mutant chain follows the same ordering rule as the evolve chain. The step is
                 // also 1000 here, even though these values are not stored in thousands.
-                dragonMutant2NUD.Value = dragonMutant1NUD.Value + 1000;
+                dragonMutant2NUD.Value = Math.Min(dragonMutant2NUD.Maximum, dragonMutant1NUD.Value + 1000);
             }
         }
 
@@ -374,11 +373,11 @@ Note that I haven't done a playthrough yet to test the stuff on this page, but i
         {
             if (dragonMutant2NUD.Value >= dragonMutant3NUD.Value)
             {
-                dragonMutant3NUD.Value = dragonMutant2NUD.Value + 1000;
+                dragonMutant3NUD.Value = Math.Min(dragonMutant3NUD.Maximum, dragonMutant2NUD.Value + 1000);
             }
             if (dragonMutant2NUD.Value <= dragonMutant1NUD.Value)
             {
-                dragonMutant1NUD.Value = dragonMutant2NUD.Value - 1000;
+                dragonMutant1NUD.Value = Math.Max(dragonMutant1NUD.Minimum, dragonMutant2NUD.Value - 1000);
             }
         }
 
@@ -387,11 +386,11 @@ Note that I haven't done a playthrough yet to test the stuff on this page, but i
         {
             if (dragonMutant3NUD.Value >= dragonMutant4NUD.Value)
             {
-                dragonMutant4NUD.Value = dragonMutant3NUD.Value + 1000;
+                dragonMutant4NUD.Value = Math.Min(dragonMutant4NUD.Maximum, dragonMutant3NUD.Value + 1000);
             }
             if (dragonMutant3NUD.Value <= dragonMutant2NUD.Value)
             {
-                dragonMutant2NUD.Value = dragonMutant3NUD.Value - 1000;
+                dragonMutant2NUD.Value = Math.Max(dragonMutant2NUD.Minimum, dragonMutant3NUD.Value - 1000);
             }
         }
 
@@ -400,11 +399,11 @@ Note that I haven't done a playthrough yet to test the stuff on this page, but i
         {
             if (dragonMutant4NUD.Value >= dragonMutant5NUD.Value)
             {
-                dragonMutant5NUD.Value = dragonMutant4NUD.Value + 1000;
+                dragonMutant5NUD.Value = Math.Min(dragonMutant5NUD.Maximum, dragonMutant4NUD.Value + 1000);
             }
             if (dragonMutant4NUD.Value <= dragonMutant3NUD.Value)
             {
-                dragonMutant3NUD.Value = dragonMutant4NUD.Value - 1000;
+                dragonMutant3NUD.Value = Math.Max(dragonMutant3NUD.Minimum, dragonMutant4NUD.Value - 1000);
             }
         }
 
@@ -413,7 +412,7 @@ Note that I haven't done a playthrough yet to test the stuff on this page, but i
         {
             if (dragonMutant5NUD.Value <= dragonMutant4NUD.Value)
             {
-                dragonMutant4NUD.Value = dragonMutant5NUD.Value - 1000;
+                dragonMutant4NUD.Value = Math.Max(dragonMutant4NUD.Minimum, dragonMutant5NUD.Value - 1000);
             }
         }
         #endregion
@@ -624,8 +623,11 @@ Manillo shops are not included, but may add them later.", "Shop information...")
         #region Spells Menu
         private void searchCharSpellsBtn_Click(object sender, EventArgs e)
         {
-            // Unlike the dragon and shop handlers, this one does not check first that an image has
-            // been opened.
+            if (string.IsNullOrEmpty(textBox1.Text))
+            {
+                MessageBox.Show("Open your Breath of Fire 4 ROM first", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             isoAddrSpellsTxtBox.Text = "";
             //start searching for the pattern
             using (BinaryReader br = new BinaryReader(File.OpenRead(ofd.FileName)))

@@ -22,7 +22,7 @@ namespace EditorTests
             Image.Put16(image, Mutant + 52, 3999);
             Image.Put16(image, Mutant + 68, 4999);
             Image.Put(image, Stats, 0x1F, 0xD5, 0xEA, 0xF5);
-            Image.Put(image, Stats + entry * 16 + 8, 5, 6, 7, 8, 9);
+            Image.Put(image, Stats + entry * 24 + 8, 5, 6, 7, 8, 9);
             return image;
         }
 
@@ -42,7 +42,7 @@ namespace EditorTests
                 Assert.Equal(5000, editor.Number("dragonMutant5NUD").Value);
                 Assert.Equal(50, editor.Number("dragonBoost1NUD").Value);
                 Assert.Equal(9, editor.Number("dragonBoost5NUD").Value);
-                Assert.Equal((Stats + 24).ToString("X8"), editor.Text("isoAddrDragonStatTxtBox"));
+                Assert.Equal((Stats + 32).ToString("X8"), editor.Text("isoAddrDragonStatTxtBox"));
 
                 editor.Type("dragonAbility1NUD", "4D");
                 editor.Number("dragonEvolve4NUD").Value = 9000;
@@ -53,12 +53,19 @@ namespace EditorTests
                 Assert.Equal(0x4D, patched[Abilities + 8]);
                 Assert.Equal(9, patched[Evolve + 8]);
                 Assert.Equal(5999, Image.Get16(patched, Mutant + 68));
-                Assert.Equal(7, patched[Stats + 24]);
+                Assert.Equal(7, patched[Stats + 32]);
 
                 // An evolve value pushed past the next one moves the next ones up.
                 editor.Number("dragonEvolve1NUD").Value = 5000;
                 Assert.Equal(6000, editor.Number("dragonEvolve2NUD").Value);
                 Assert.Equal(7000, editor.Number("dragonEvolve3NUD").Value);
+                // Pushed values stop at the fields' limits.
+                editor.Number("dragonEvolve1NUD").Value = 0;
+                editor.Number("dragonEvolve2NUD").Value = 0;
+                Assert.Equal(0, editor.Number("dragonEvolve1NUD").Value);
+                editor.Number("dragonEvolve4NUD").Value = 255000;
+                editor.Number("dragonEvolve3NUD").Value = 255000;
+                Assert.Equal(255000, editor.Number("dragonEvolve4NUD").Value);
             }
         }
 
@@ -77,7 +84,7 @@ namespace EditorTests
                 editor.PatchInPlace();
                 byte[] patched = File.ReadAllBytes(path);
                 Assert.Equal(0x4D, patched[Abilities + 14 * 8]);
-                Assert.Equal(5, patched[Stats + 14 * 16 + 8]);
+                Assert.Equal(5, patched[Stats + 14 * 24 + 8]);
             }
         }
     }

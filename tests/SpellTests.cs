@@ -1,4 +1,5 @@
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 namespace EditorTests
@@ -22,6 +23,9 @@ namespace EditorTests
         {
             using (var editor = new EditorWindow())
             {
+                editor.Get<Button>("searchCharSpellsBtn").AccessibilityObject.DoDefaultAction();
+                Assert.True(editor.Said("Open your Breath of Fire 4 ROM first"));
+
                 string path = editor.Open(ImageWithSpells("3.24"));
                 editor.Click("spellNinaRadioBtn");
 
