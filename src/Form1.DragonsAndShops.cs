@@ -27,13 +27,13 @@ namespace Breath_of_Fire_4_Editor
                 return;
             }
             int selStart1;
-            int selLenth1;
+            int selLength1;
 
             // Clicking anywhere on a line selects the whole line, and that line becomes the name
             // that the order number is parsed from.
             selStart1 = dragonRTB.GetFirstCharIndexOfCurrentLine();
-            selLenth1 = dragonRTB.Lines[dragonRTB.GetLineFromCharIndex(selStart1)].Length;
-            dragonRTB.Select(selStart1, selLenth1);
+            selLength1 = dragonRTB.Lines[dragonRTB.GetLineFromCharIndex(selStart1)].Length;
+            dragonRTB.Select(selStart1, selLength1);
             nameDragonTxtBox.Text = dragonRTB.SelectedText;
             isoAddrDragonStatTxtBox.Text = "";
             isoAddrDragonAbilityTxtBox.Text = "";
@@ -434,11 +434,11 @@ Note that I haven't done a playthrough yet to test the stuff on this page, but i
                 return;
             }
             int selStart1;
-            int selLenth1;
+            int selLength1;
 
             selStart1 = shopRTB.GetFirstCharIndexOfCurrentLine();
-            selLenth1 = shopRTB.Lines[shopRTB.GetLineFromCharIndex(selStart1)].Length;
-            shopRTB.Select(selStart1, selLenth1);
+            selLength1 = shopRTB.Lines[shopRTB.GetLineFromCharIndex(selStart1)].Length;
+            shopRTB.Select(selStart1, selLength1);
             nameShopTxtBox.Text = shopRTB.SelectedText;
             isoAddrShopTxtBox.Text = "";
             shopSearch1NUD.Value = 0;

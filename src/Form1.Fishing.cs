@@ -236,24 +236,24 @@ namespace Breath_of_Fire_4_Editor
         {
             // OpenForms only lists forms that are still open, so this finds a helper window the
             // user has not closed. FirstOrDefault gives null when there is none.
-            Form7FishStatHacking Frm = Application.OpenForms.OfType<Form7FishStatHacking>().Select(t => t).FirstOrDefault();
+            Form7FishStatHacking fishStatForm = Application.OpenForms.OfType<Form7FishStatHacking>().Select(t => t).FirstOrDefault();
 
             // At most one helper window exists at a time. A second click reuses the open one
             // instead of stacking copies.
-            if (Frm != null)
+            if (fishStatForm != null)
             {
                 // The existing instance keeps whatever the user had entered, because it is raised
                 // rather than recreated.
-                Frm.BringToFront();
+                fishStatForm.BringToFront();
             }
 
             else
             {
                 // A new instance is only built when no open one was found above.
-                Frm = new Form7FishStatHacking();
+                fishStatForm = new Form7FishStatHacking();
                 // Show is modeless, so the editor stays usable while the helper is open. Once the
                 // user closes it, it drops out of OpenForms and the next click builds a fresh one.
-                Frm.Show();
+                fishStatForm.Show();
             }
         }
     }

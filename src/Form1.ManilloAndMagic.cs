@@ -19,11 +19,11 @@ namespace Breath_of_Fire_4_Editor
                 return;
             }
             int selStart1;
-            int selLenth1;
+            int selLength1;
 
             selStart1 = manilloShopsRTB.GetFirstCharIndexOfCurrentLine();
-            selLenth1 = manilloShopsRTB.Lines[manilloShopsRTB.GetLineFromCharIndex(selStart1)].Length;
-            manilloShopsRTB.Select(selStart1, selLenth1);
+            selLength1 = manilloShopsRTB.Lines[manilloShopsRTB.GetLineFromCharIndex(selStart1)].Length;
+            manilloShopsRTB.Select(selStart1, selLength1);
             nameManilloShopTxtBox.Text = manilloShopsRTB.SelectedText;
             isoAddrManilloTxtBox.Text = "";
             manilloSearch1NUD.Value = 0;
@@ -215,11 +215,11 @@ namespace Breath_of_Fire_4_Editor
                 return;
             }
             int selStart1;
-            int selLenth1;
+            int selLength1;
 
             selStart1 = magicRTB.GetFirstCharIndexOfCurrentLine();
-            selLenth1 = magicRTB.Lines[magicRTB.GetLineFromCharIndex(selStart1)].Length;
-            magicRTB.Select(selStart1, selLenth1);
+            selLength1 = magicRTB.Lines[magicRTB.GetLineFromCharIndex(selStart1)].Length;
+            magicRTB.Select(selStart1, selLength1);
             ClearMagicSearch();
             nameMagicTxtBox.Text = magicRTB.SelectedText;
 

@@ -255,7 +255,7 @@ namespace Breath_of_Fire_4_Editor
                 ////////////////////////////////
                 if (isoAddress4TxtBox.Text != "")
                 {
-                    int InstanceOf; //The number of times this pattern was found and replaced (normally just one)
+                    int instance; //The number of times this pattern was found and replaced (normally just one)
                     int address;
 
                     //Set counter to 0. This works for Radio Button #1, #2, or #3
@@ -269,13 +269,13 @@ namespace Breath_of_Fire_4_Editor
                     if (enemy1RadioBtn.Checked == true)
                     {
                         //Create an array and assign it all of the bytes we need to check
-                        byte[] EnemyStatBytes1 = { (byte)enemySearch1NUD.Value, (byte)enemySearch2NUD.Value, (byte)enemySearch3NUD.Value, (byte)enemySearch4NUD.Value, (byte)enemySearch5NUD.Value, (byte)enemySearch6NUD.Value, (byte)enemySearch7NUD.Value, (byte)enemySearch8NUD.Value, (byte)((byte)enemySearch10NUD.Value + enemySearch11NUD.Value + enemySearch12NUD.Value) };
+                        byte[] enemyStatBytes1 = { (byte)enemySearch1NUD.Value, (byte)enemySearch2NUD.Value, (byte)enemySearch3NUD.Value, (byte)enemySearch4NUD.Value, (byte)enemySearch5NUD.Value, (byte)enemySearch6NUD.Value, (byte)enemySearch7NUD.Value, (byte)enemySearch8NUD.Value, (byte)((byte)enemySearch10NUD.Value + enemySearch11NUD.Value + enemySearch12NUD.Value) };
 
                         // At most 150 matching records are patched. The loop also ends on the
                         // first failed search.
-                        for (InstanceOf = 0; InstanceOf < 150; InstanceOf++)
+                        for (instance = 0; instance < 150; instance++)
                         {
-                            address = PatternAt(fileBytes, EnemyStatBytes1, address);
+                            address = PatternAt(fileBytes, enemyStatBytes1, address);
 
                             // A negative result means no further match from this start point. The
                             // message only appears when not even one record matched.
@@ -357,7 +357,7 @@ namespace Breath_of_Fire_4_Editor
                             enemyMatchesNUD.Value++;
                             // The next search starts just past this match, so the same match is
                             // never found again. Matches that overlap it are also skipped.
-                            address += EnemyStatBytes1.Length;
+                            address += enemyStatBytes1.Length;
                         }
                     }
 
@@ -367,11 +367,11 @@ namespace Breath_of_Fire_4_Editor
                     {
                         // Same layout as search 1, but the last search byte sums only two
                         // controls. It must still stay within 0 to 255.
-                        byte[] EnemyStatBytes2 = { (byte)enemySearch1NUD.Value, (byte)enemySearch2NUD.Value, (byte)enemySearch3NUD.Value, (byte)enemySearch4NUD.Value, (byte)enemySearch5NUD.Value, (byte)enemySearch6NUD.Value, (byte)enemySearch7NUD.Value, (byte)enemySearch8NUD.Value, (byte)((byte)enemySearch10NUD.Value + enemySearch11NUD.Value) };
+                        byte[] enemyStatBytes2 = { (byte)enemySearch1NUD.Value, (byte)enemySearch2NUD.Value, (byte)enemySearch3NUD.Value, (byte)enemySearch4NUD.Value, (byte)enemySearch5NUD.Value, (byte)enemySearch6NUD.Value, (byte)enemySearch7NUD.Value, (byte)enemySearch8NUD.Value, (byte)((byte)enemySearch10NUD.Value + enemySearch11NUD.Value) };
 
-                        for (InstanceOf = 0; InstanceOf < 150; InstanceOf++)
+                        for (instance = 0; instance < 150; instance++)
                         {
-                            address = PatternAt(fileBytes, EnemyStatBytes2, address);
+                            address = PatternAt(fileBytes, enemyStatBytes2, address);
 
                             if (address < 0)
                             {
@@ -445,7 +445,7 @@ namespace Breath_of_Fire_4_Editor
                             writer.Write((byte)enemyStat24DeathResNUD.Value);
 
                             enemyMatchesNUD.Value++;
-                            address += EnemyStatBytes2.Length;
+                            address += enemyStatBytes2.Length;
                         }
                     }
 

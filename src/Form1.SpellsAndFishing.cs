@@ -386,13 +386,13 @@ namespace Breath_of_Fire_4_Editor
             using (var reader = new BinaryReader(File.OpenRead(ofd.FileName)))
             {
                 Cursor.Current = Cursors.WaitCursor;
-                byte[] leFile = File.ReadAllBytes(ofd.FileName);
+                byte[] fileBytes = File.ReadAllBytes(ofd.FileName);
                 Cursor.Current = Cursors.Default;
                 int address = 0;
                 for (int i = 0; i < 1; i++)
                 {
                     Cursor.Current = Cursors.WaitCursor;
-                    address = PatternAt(leFile, fishAvailablePattern, address);
+                    address = PatternAt(fileBytes, fishAvailablePattern, address);
                     Cursor.Current = Cursors.Default;
 
                     if (address < 0)
@@ -483,13 +483,13 @@ namespace Breath_of_Fire_4_Editor
                 using (var reader = new BinaryReader(File.OpenRead(ofd.FileName)))
                 {
                     Cursor.Current = Cursors.WaitCursor;
-                    byte[] leFile = File.ReadAllBytes(ofd.FileName);
+                    byte[] fileBytes = File.ReadAllBytes(ofd.FileName);
                     Cursor.Current = Cursors.Default;
                     int address = 0;
                     for (int i = 0; i < 1; i++)
                     {
                         Cursor.Current = Cursors.WaitCursor;
-                        address = PatternAt(leFile, fishingRankPattern, address);
+                        address = PatternAt(fileBytes, fishingRankPattern, address);
                         Cursor.Current = Cursors.Default;
 
                         if (address < 0)

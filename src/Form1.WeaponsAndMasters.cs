@@ -19,9 +19,9 @@ namespace Breath_of_Fire_4_Editor
                 return;
             }
 
-            int StartIndex = this.weaponRTB.GetFirstCharIndexOfCurrentLine();
-            int length = this.weaponRTB.Lines[this.weaponRTB.GetLineFromCharIndex(StartIndex)].Length;
-            this.weaponRTB.Select(StartIndex, length);
+            int startIndex = this.weaponRTB.GetFirstCharIndexOfCurrentLine();
+            int length = this.weaponRTB.Lines[this.weaponRTB.GetLineFromCharIndex(startIndex)].Length;
+            this.weaponRTB.Select(startIndex, length);
             this.nameWeaponTxtBox.Text = this.weaponRTB.SelectedText;
             this.isoAddressTxtBox.Text = "";
             this.weaponSearch1NUD.Value = 0;
@@ -129,9 +129,9 @@ namespace Breath_of_Fire_4_Editor
                 return;
             }
 
-            int StartIndex = this.armorRTB.GetFirstCharIndexOfCurrentLine();
-            int length = this.armorRTB.Lines[this.armorRTB.GetLineFromCharIndex(StartIndex)].Length;
-            this.armorRTB.Select(StartIndex, length);
+            int startIndex = this.armorRTB.GetFirstCharIndexOfCurrentLine();
+            int length = this.armorRTB.Lines[this.armorRTB.GetLineFromCharIndex(startIndex)].Length;
+            this.armorRTB.Select(startIndex, length);
             // Armor results go into the same name, address and search controls as weapons, so
             // choosing one list clears what the other list showed.
             this.nameWeaponTxtBox.Text = this.armorRTB.SelectedText;
@@ -265,9 +265,9 @@ namespace Breath_of_Fire_4_Editor
                 return;
             }
 
-            int StartIndex = this.masterRTB.GetFirstCharIndexOfCurrentLine();
-            int length = this.masterRTB.Lines[this.masterRTB.GetLineFromCharIndex(StartIndex)].Length;
-            this.masterRTB.Select(StartIndex, length);
+            int startIndex = this.masterRTB.GetFirstCharIndexOfCurrentLine();
+            int length = this.masterRTB.Lines[this.masterRTB.GetLineFromCharIndex(startIndex)].Length;
+            this.masterRTB.Select(startIndex, length);
             this.nameMasterTxtBox.Text = this.masterRTB.SelectedText;
             this.isoAddressMasterTxtBox.Text = "";
             this.isoAddressMasterSkillTxtBox.Text = "";

@@ -56,15 +56,15 @@ namespace Breath_of_Fire_4_Editor
                 // The image is opened for reading only, and the reader is disposed when the block
                 // ends. A file shorter than 0xCAF6 bytes has no region text, so it reads as 0 and
                 // takes the branch for an image that is not recognised.
-                using (BinaryReader fs = new BinaryReader(File.OpenRead(ofd.FileName)))
+                using (BinaryReader br = new BinaryReader(File.OpenRead(ofd.FileName)))
                 {
-                    fs.BaseStream.Position = 0xCAF2;
-                uint region_USA = fs.BaseStream.Length < 0xCAF6 ? 0 : ReverseBytes32(fs.ReadUInt32());
+                    br.BaseStream.Position = 0xCAF2;
+                uint region_USA = br.BaseStream.Length < 0xCAF6 ? 0 : ReverseBytes32(br.ReadUInt32());
                 // Both reads take the same four bytes at 0xCAF2, so both values are equal. The USA
                 // and European checks test one signature against two different strings, and at
                 // most one of them can match.
-                fs.BaseStream.Position = 0xCAF2;
-                uint region_Euro = fs.BaseStream.Length < 0xCAF6 ? 0 : ReverseBytes32(fs.ReadUInt32());
+                br.BaseStream.Position = 0xCAF2;
+                uint region_Euro = br.BaseStream.Length < 0xCAF6 ? 0 : ReverseBytes32(br.ReadUInt32());
 
                 if (region_USA == 0x332E3234 || region_Euro == 0x352E3532)//"3.24" or "5.52"
                 {
