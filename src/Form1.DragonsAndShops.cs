@@ -280,7 +280,7 @@ namespace Breath_of_Fire_4_Editor
         {
             // Only one copy of each reference list is kept open. A second click brings the window
             // that is already open to the front instead of opening another.
-            Form5MagicHexList form5 = Application.OpenForms.OfType<Form5MagicHexList>().Select(t => t).FirstOrDefault();
+            Form5MagicHexList form5 = Application.OpenForms.OfType<Form5MagicHexList>().FirstOrDefault();
             if (form5 != null)
             {
                 form5.BringToFront();
@@ -568,7 +568,7 @@ Manillo shops are not included, but may add them later.", "Shop information...")
 
         private void shopItemListBtn_Click(object sender, EventArgs e)
         {
-            Form6ItemHexList form6 = Application.OpenForms.OfType<Form6ItemHexList>().Select(t => t).FirstOrDefault();
+            Form6ItemHexList form6 = Application.OpenForms.OfType<Form6ItemHexList>().FirstOrDefault();
             if (form6 != null)
             {
                 form6.BringToFront();
@@ -581,7 +581,7 @@ Manillo shops are not included, but may add them later.", "Shop information...")
 
         private void shopWeaponListBtn_Click(object sender, EventArgs e)
         {
-            Form2WeaponHexList form2 = Application.OpenForms.OfType<Form2WeaponHexList>().Select(t => t).FirstOrDefault();
+            Form2WeaponHexList form2 = Application.OpenForms.OfType<Form2WeaponHexList>().FirstOrDefault();
             if (form2 != null)
             {
                 form2.BringToFront();
@@ -594,7 +594,7 @@ Manillo shops are not included, but may add them later.", "Shop information...")
 
         private void shopArmorListBtn_Click(object sender, EventArgs e)
         {
-            Form3ArmorHexList form3 = Application.OpenForms.OfType<Form3ArmorHexList>().Select(t => t).FirstOrDefault();
+            Form3ArmorHexList form3 = Application.OpenForms.OfType<Form3ArmorHexList>().FirstOrDefault();
             if (form3 != null)
             {
                 form3.BringToFront();
@@ -607,7 +607,7 @@ Manillo shops are not included, but may add them later.", "Shop information...")
 
         private void shopAccListBtn_Click(object sender, EventArgs e)
         {
-            Form4AccessoryHexList form4 = Application.OpenForms.OfType<Form4AccessoryHexList>().Select(t => t).FirstOrDefault();
+            Form4AccessoryHexList form4 = Application.OpenForms.OfType<Form4AccessoryHexList>().FirstOrDefault();
             if (form4 != null)
             {
                 form4.BringToFront();

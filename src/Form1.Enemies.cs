@@ -114,13 +114,13 @@ namespace Breath_of_Fire_4_Editor
             int found = 0;
 
             // Search the file for a byte pattern.
-            using (BinaryReader br = new BinaryReader(System.IO.File.OpenRead(ofd.FileName)))
+            using (BinaryReader br = new BinaryReader(File.OpenRead(ofd.FileName)))
             {
                 Cursor.Current = Cursors.WaitCursor;
                 // The image is opened twice. The whole file is read into memory for the pattern
                 // search, while br reads the stat fields from its own stream at the matched
                 // offset.
-                Byte[] data = System.IO.File.ReadAllBytes(ofd.FileName); // This speeds up the search by not loading from disk (all_bytes)
+                Byte[] data = File.ReadAllBytes(ofd.FileName); // This speeds up the search by not loading from disk (all_bytes)
                 Cursor.Current = Cursors.WaitCursor;
 
                 for (int i = 0; i < 1; i++) // This gets the first boss matched only.  It parses through the binary file exactly 1 time.
@@ -318,10 +318,10 @@ namespace Breath_of_Fire_4_Editor
             enemySearch12NUD.Value = enemySearch12NUD.Value - 48;
             Byte[] enemySearch = { (byte)enemySearch1NUD.Value, (byte)enemySearch2NUD.Value, (byte)enemySearch3NUD.Value, (byte)enemySearch4NUD.Value, (byte)enemySearch5NUD.Value, (byte)enemySearch6NUD.Value, (byte)enemySearch7NUD.Value, (byte)enemySearch8NUD.Value, (byte)((byte)enemySearch10NUD.Value + enemySearch11NUD.Value + enemySearch12NUD.Value) };
 
-            using (BinaryReader br = new BinaryReader(System.IO.File.OpenRead(ofd.FileName)))
+            using (BinaryReader br = new BinaryReader(File.OpenRead(ofd.FileName)))
             {
                 Cursor.Current = Cursors.WaitCursor;
-                int found = PatternAt(System.IO.File.ReadAllBytes(ofd.FileName), enemySearch, 0);
+                int found = PatternAt(File.ReadAllBytes(ofd.FileName), enemySearch, 0);
                 Cursor.Current = Cursors.Default;
 
                 if (found < 0)
@@ -485,10 +485,10 @@ namespace Breath_of_Fire_4_Editor
             int found = 0;
 
             // Search the file for a byte pattern.
-            using (BinaryReader br = new BinaryReader(System.IO.File.OpenRead(ofd.FileName)))
+            using (BinaryReader br = new BinaryReader(File.OpenRead(ofd.FileName)))
             {
                 Cursor.Current = Cursors.WaitCursor;
-                Byte[] data = System.IO.File.ReadAllBytes(ofd.FileName); // This speeds up the search by not loading from disk (all_bytes)
+                Byte[] data = File.ReadAllBytes(ofd.FileName); // This speeds up the search by not loading from disk (all_bytes)
                 Cursor.Current = Cursors.Default;
 
                 for (int i = 0; i < 1; i++) // This gets the first boss matched only.  It parses through the binary file exactly 1 time.
@@ -571,7 +571,7 @@ namespace Breath_of_Fire_4_Editor
         {
             // An open list window is reused instead of opening a second copy. Only forms currently
             // shown appear in Application.OpenForms, so a closed list is created again.
-            Form6ItemHexList itemList = Application.OpenForms.OfType<Form6ItemHexList>().Select(t => t).FirstOrDefault(); ;
+            Form6ItemHexList itemList = Application.OpenForms.OfType<Form6ItemHexList>().FirstOrDefault();
             if (itemList != null)
                 itemList.BringToFront();
             else
@@ -583,7 +583,7 @@ namespace Breath_of_Fire_4_Editor
 
         private void weaponHexListBtn_Click(object sender, EventArgs e)
         {
-            Form2WeaponHexList weaponList = Application.OpenForms.OfType<Form2WeaponHexList>().Select(t => t).FirstOrDefault(); ;
+            Form2WeaponHexList weaponList = Application.OpenForms.OfType<Form2WeaponHexList>().FirstOrDefault();
             if (weaponList != null)
                 weaponList.BringToFront();
             else
@@ -595,7 +595,7 @@ namespace Breath_of_Fire_4_Editor
 
         private void armorHexListBtn_Click(object sender, EventArgs e)
         {
-            Form3ArmorHexList armorList = Application.OpenForms.OfType<Form3ArmorHexList>().Select(t => t).FirstOrDefault(); ;
+            Form3ArmorHexList armorList = Application.OpenForms.OfType<Form3ArmorHexList>().FirstOrDefault();
             if (armorList != null)
                 armorList.BringToFront();
             else
@@ -607,7 +607,7 @@ namespace Breath_of_Fire_4_Editor
 
         private void accHexListBtn_Click(object sender, EventArgs e)
         {
-            Form4AccessoryHexList accList = Application.OpenForms.OfType<Form4AccessoryHexList>().Select(t => t).FirstOrDefault(); ;
+            Form4AccessoryHexList accList = Application.OpenForms.OfType<Form4AccessoryHexList>().FirstOrDefault();
             if (accList != null)
                 accList.BringToFront();
             else

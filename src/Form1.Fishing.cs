@@ -236,7 +236,7 @@ namespace Breath_of_Fire_4_Editor
         {
             // OpenForms only lists forms that are still open, so this finds a helper window the
             // user has not closed. FirstOrDefault gives null when there is none.
-            Form7FishStatHacking fishStatForm = Application.OpenForms.OfType<Form7FishStatHacking>().Select(t => t).FirstOrDefault();
+            Form7FishStatHacking fishStatForm = Application.OpenForms.OfType<Form7FishStatHacking>().FirstOrDefault();
 
             // At most one helper window exists at a time. A second click reuses the open one
             // instead of stacking copies.

@@ -622,7 +622,7 @@ namespace Breath_of_Fire_4_Editor
                         int x = (int)masterSearch3MultiplierNUD.Value * 24;
 
                         //This moves us to actual skill info from the pattern search text above
-                        writer.BaseStream.Position = (address += 41);
+                        address += 41;
                         address += x;
 
                         writer.BaseStream.Position = address;
@@ -641,7 +641,7 @@ namespace Breath_of_Fire_4_Editor
 
                         // The next search starts after the patched entry plus the pattern length,
                         // not right after the match.
-                        address = address += masterSkillPattern.Length;
+                        address += masterSkillPattern.Length;
                     }
                 }
 
@@ -684,7 +684,7 @@ namespace Breath_of_Fire_4_Editor
                         writer.Write((byte)dragonAbility7NUD.Value);
                         writer.Write((byte)dragonAbility8NUD.Value);
 
-                        address = address += dragonPattern.Length;
+                        address += dragonPattern.Length;
                     }
 
                     //Growth points
@@ -902,7 +902,7 @@ namespace Breath_of_Fire_4_Editor
 
                             // The next search starts after the patched entry plus the pattern
                             // length.
-                            address = address += fishAvailablePattern.Length;
+                            address += fishAvailablePattern.Length;
                         }
                     }
 
@@ -941,7 +941,7 @@ namespace Breath_of_Fire_4_Editor
 
                             // The address was not moved here, so the next search resumes right
                             // after the match.
-                            address = address += fishingRankPattern.Length;
+                            address += fishingRankPattern.Length;
                         }
                     }
                 }//Fishing

@@ -316,7 +316,7 @@ namespace Breath_of_Fire_4_Editor
         {
             // See if modeless form already exists.
             // If so, activate and return.
-            Form5MagicHexList spellListForm = (from t in Application.OpenForms.OfType<Form5MagicHexList>() select t).FirstOrDefault();
+            Form5MagicHexList spellListForm = Application.OpenForms.OfType<Form5MagicHexList>().FirstOrDefault();
 
             if (spellListForm != null)
             {
@@ -512,7 +512,7 @@ namespace Breath_of_Fire_4_Editor
                         fishRank8NUD.Value = reader.ReadUInt16();
                         fishRank9NUD.Value = reader.ReadUInt16();
                         fishRank10NUD.Value = reader.ReadUInt16();
-                        isoAddrFishingTxtBox.Text = (address).ToString("X8");
+                        isoAddrFishingTxtBox.Text = address.ToString("X8");
 
                         MessageBox.Show("Found a match so you can now edit the fishing rank values.\n\n" +
                         "Don't forget to click the Patch button when you're done making rank changes.", "Important!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -95,7 +95,7 @@ namespace Breath_of_Fire_4_Editor
 
                     // idx gets 1260 added once here, and then the record offset is added on top of
                     // it.
-                    br.BaseStream.Position = idx = idx + 1260;
+                    idx = idx + 1260;
                     idx = idx + listNum;
                     // Field offsets inside a 14-byte weapon record: 4 is who can equip, 6 is
                     // weight, 7 is hits, 8 is a 16-bit power and 12 is a 16-bit cost. BinaryReader
@@ -194,14 +194,14 @@ namespace Breath_of_Fire_4_Editor
                     // left out of the name list.
                     if (this.weaponSearch3MultiplierNUD.Value < 38)
                     {
-                        br.BaseStream.Position = idx = idx + 2492;
+                        idx = idx + 2492;
                     }
 
                     // The upper list's base does not continue straight on from the lower one.
                     // Adding index * 12 to 2796 skips a gap between the two lists.
                     if (this.weaponSearch3MultiplierNUD.Value > 39)
                     {
-                        br.BaseStream.Position = idx = idx + 2796;
+                        idx = idx + 2796;
                     }
 
                     idx = idx + listNum;
@@ -348,7 +348,7 @@ namespace Breath_of_Fire_4_Editor
                     // Agl and Wis.
                     var listNum = (int)this.masterSearch3MultiplierNUD.Value * 6;
 
-                    br.BaseStream.Position = idx = idx + 5;
+                    idx = idx + 5;
                     idx = idx + listNum;
                     br.BaseStream.Position = idx;
                     // These are read with ReadSByte because the modifiers can be negative. The
@@ -384,7 +384,7 @@ namespace Breath_of_Fire_4_Editor
                     // byte before each one holds the reward type.
                     var listNum2 = (int)this.masterSearch3MultiplierNUD.Value * 24;
 
-                    br.BaseStream.Position = idx = idx + 41;
+                    idx = idx + 41;
                     idx = idx + listNum2;
                     br.BaseStream.Position = idx;
                     this.masterSkill1NUD.Value = br.ReadByte();
@@ -427,7 +427,7 @@ namespace Breath_of_Fire_4_Editor
         {
             // Only one copy of each list form is kept open. A second click brings the existing
             // window to the front.
-            Form5MagicHexList form5MagicHexList = Application.OpenForms.OfType<Form5MagicHexList>().Select(t => t).FirstOrDefault();
+            Form5MagicHexList form5MagicHexList = Application.OpenForms.OfType<Form5MagicHexList>().FirstOrDefault();
 
             if (form5MagicHexList != null)
             {
@@ -442,7 +442,7 @@ namespace Breath_of_Fire_4_Editor
         private void masterAccListBtn_Click(object sender, EventArgs e)
         {
             // This works the same way as the skill list button, but for the accessory list form.
-            Form4AccessoryHexList form4AccessoryHexList = Application.OpenForms.OfType<Form4AccessoryHexList>().Select(t => t).FirstOrDefault();
+            Form4AccessoryHexList form4AccessoryHexList = Application.OpenForms.OfType<Form4AccessoryHexList>().FirstOrDefault();
 
             if (form4AccessoryHexList != null)
             {
